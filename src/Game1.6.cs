@@ -954,8 +954,73 @@ namespace AirPlay
                 case MainState.GameOver:
                     break;
             }
-
-
         }
+
+        #region 3D particles
+        // A smoke plume at each paddle while its stick moves it.
+        void UpdateSmokePlume()
+        {
+            smokePlumeParticles.AddParticle(playerPaddle.Position, Vector3.Zero);
+        }
+
+        void UpdateSmokePlume1()
+        {
+            smokePlumeParticles.AddParticle(playerPaddle1.Position, Vector3.Zero);
+        }
+
+        void UpdateSmokePlume2()
+        {
+            smokePlumeParticles.AddParticle(computerPaddle.Position, Vector3.Zero);
+        }
+
+        void UpdateSmokePlume3()
+        {
+            smokePlumeParticles.AddParticle(computerPaddle1.Position, Vector3.Zero);
+        }
+
+        // Fire at a fast puck.
+        void UpdateFire()
+        {
+            fireParticles.AddParticle(puck.Position, Vector3.Zero);
+        }
+
+        // Fire on the title logo.
+        void UpdateFire1()
+        {
+            fireParticles1.AddParticle(Logo.Position, Vector3.Zero);
+        }
+
+        // Fire on the centre spot.
+        void UpdateFire2()
+        {
+            fireParticles.AddParticle(Vector3.Zero, Vector3.Zero);
+        }
+
+        // Projectiles over the player's paddle.
+        void UpdateExplosions(GameTime gameTime)
+        {
+            UpdateProjectiles(gameTime, playerPaddle.Position);
+        }
+
+        // Projectiles over the computer's paddle.
+        void UpdateExplosions1(GameTime gameTime)
+        {
+            UpdateProjectiles(gameTime, computerPaddle.Position);
+        }
+
+        // Launches a projectile from over a paddle once a second, moves them all, and drops
+        // those that have burst.
+        void UpdateProjectiles(GameTime gameTime, Vector3 paddlePosition)
+        {
+            timeToNextProjectile -= gameTime.ElapsedGameTime;
+            if (timeToNextProjectile <= TimeSpan.Zero)
+            {
+                projectiles.Add(new Projectile(explosionParticles, explosionSmokeParticles,
+                                               projectileTrailParticles, paddlePosition));
+                timeToNextProjectile += TimeSpan.FromSeconds(1);
+            }
+            projectiles.RemoveAll(projectile => !projectile.Update(gameTime));
+        }
+        #endregion
     }
 }

@@ -94,7 +94,7 @@ namespace AirPlay
             {
                 select.Play(.5f, 0, 0, false);
 
-                if (mTitleState == TitleState.Title)
+                if (mTitleState == TitleState.Runtitle)
                 {
                     mTitleState = TitleState.Options;
                 }
@@ -449,15 +449,13 @@ namespace AirPlay
             // SpriteBatch.Begin turns off depth testing, turns on alpha blending and clamps
             // texture addressing. These states are set back before the 3D models draw, or the
             // models would sort and texture wrongly after the sprites.
-            base.GraphicsDevice.RenderState.DepthBufferEnable = true;
-            base.GraphicsDevice.RenderState.AlphaBlendEnable = false;
-            base.GraphicsDevice.RenderState.AlphaTestEnable = false;
-            base.GraphicsDevice.SamplerStates[0].AddressU = TextureAddressMode.Wrap;
-            base.GraphicsDevice.SamplerStates[0].AddressV = TextureAddressMode.Wrap;
-            graphics.GraphicsDevice.RenderState.DepthBufferEnable = true;
+            base.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
+            base.GraphicsDevice.BlendState = BlendState.Opaque;
+            base.GraphicsDevice.SamplerStates[0] = SamplerState.LinearWrap;
+            graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
             graphics.GraphicsDevice.Viewport = viewport;
-            graphics.GraphicsDevice.RenderState.CullMode = CullMode.CullCounterClockwiseFace;
-            graphics.GraphicsDevice.RenderState.DepthBufferWriteEnable = true;
+            graphics.GraphicsDevice.RasterizerState = RasterizerState.CullCounterClockwise;
+            graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
             Matrix identity = Matrix.Identity;
             // Each model is drawn before its Position and rotation are assigned, so the values set
             // here apply from the following frame.
@@ -507,7 +505,7 @@ namespace AirPlay
                         bScale = (int)MathHelper.Clamp(bScale, 0f, 1f);
 
                         spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
-                        spriteBatch.Draw(AButton, new Vector2(600, 240), null, new Color(255, 255, 255, gammaOpacity), 0f, new Vector2(AButton.Width / 3, AButton.Height / 3), bScale, SpriteEffects.None, 0f);
+                        spriteBatch.Draw(AButton, new Vector2(600, 240), null, new Color(255, 255, 255, (int)gammaOpacity), 0f, new Vector2(AButton.Width / 3, AButton.Height / 3), bScale, SpriteEffects.None, 0f);
                         spriteBatch.Draw(triSmall, new Vector2(950, 650), null, new Color(255, 255, 255, 255), 0f, new Vector2(triSmall.Width, triSmall.Height), 1.0f, SpriteEffects.None, 0f);
                         spriteBatch.End();
                     }
@@ -584,7 +582,7 @@ namespace AirPlay
                                         // Tint 4 takes its green channel from ppemitter, so that
                                         // colour follows the same value that places the bottom
                                         // lines.
-                                        spriteBatch.Draw(particletexture, partLoc, null, new Color(200, (byte)ppemitter, 200, 255), part[i].rot, Vector2.Zero, (float)part[i].size, SpriteEffects.None, 0);
+                                        spriteBatch.Draw(particletexture, partLoc, null, new Color(200, (int)(byte)ppemitter, 200, 255), part[i].rot, Vector2.Zero, (float)part[i].size, SpriteEffects.None, 0);
                                     }
                                 }
                                 if (part[i].type == 2)

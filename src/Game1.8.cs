@@ -66,17 +66,15 @@ namespace AirPlay
             spriteBatch.End();
 
             //Renderstates reset!!!
-            graphics.GraphicsDevice.RenderState.DepthBufferEnable = true;
-            graphics.GraphicsDevice.RenderState.CullMode = CullMode.CullCounterClockwiseFace;
-            graphics.GraphicsDevice.RenderState.DepthBufferWriteEnable = true;
-            graphics.GraphicsDevice.RenderState.AlphaBlendEnable = false;
-            graphics.GraphicsDevice.RenderState.AlphaTestEnable = false;
+            graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
+            graphics.GraphicsDevice.RasterizerState = RasterizerState.CullCounterClockwise;
+            graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
+            graphics.GraphicsDevice.BlendState = BlendState.Opaque;
             //wrapping of textures!
-            graphics.GraphicsDevice.RenderState.DepthBufferEnable = true;
+            graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
             // SpriteBatch leaves sampler 0 clamped. Wrap lets model texture coordinates outside
             // 0..1 repeat instead of stretching the edge pixels.
-            graphics.GraphicsDevice.SamplerStates[0].AddressU = TextureAddressMode.Wrap;
-            graphics.GraphicsDevice.SamplerStates[0].AddressV = TextureAddressMode.Wrap;
+            graphics.GraphicsDevice.SamplerStates[0] = SamplerState.LinearWrap;
 
             //player paddle position and rotation
             Matrix world = Matrix.Identity;

@@ -29,7 +29,7 @@ namespace AirPlay
             Viewport vp = graphics.GraphicsDevice.Viewport;
 
             graphics.GraphicsDevice.Clear(Color.Black);
-            graphics.GraphicsDevice.RenderState.DepthBufferEnable = true;
+            graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
             graphics.GraphicsDevice.Viewport = vp;
             vp.X = 0;
 
@@ -49,8 +49,8 @@ namespace AirPlay
                 mesh.Draw();
             // This culling is set after the sky sphere is drawn, so it applies to the arena and
             // models only.
-            graphics.GraphicsDevice.RenderState.CullMode = CullMode.CullCounterClockwiseFace;
-            graphics.GraphicsDevice.RenderState.DepthBufferWriteEnable = true;
+            graphics.GraphicsDevice.RasterizerState = RasterizerState.CullCounterClockwise;
+            graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
             // Random.Next returns a value from 5 up to ppemitter - 1, and it is redrawn every
             // frame, so the spawn threshold changes while elapsedRing accumulates. Next throws if
             // ppemitter is below 5 and returns 5 when they are equal.
@@ -88,11 +88,9 @@ namespace AirPlay
             // leaves them changed at End. These states are therefore put back every frame before
             // the 3D models are drawn, or the models would render with the previous frame's sprite
             // states. Wrap addressing lets tiled textures repeat.
-            graphics.GraphicsDevice.RenderState.AlphaBlendEnable = false;
-            graphics.GraphicsDevice.RenderState.AlphaTestEnable = false;
-            graphics.GraphicsDevice.RenderState.DepthBufferEnable = true;
-            graphics.GraphicsDevice.SamplerStates[0].AddressU = TextureAddressMode.Wrap;
-            graphics.GraphicsDevice.SamplerStates[0].AddressV = TextureAddressMode.Wrap;
+            graphics.GraphicsDevice.BlendState = BlendState.Opaque;
+            graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
+            graphics.GraphicsDevice.SamplerStates[0] = SamplerState.LinearWrap;
             explosionParticles.SetCamera(camera.view, camera.projection);
             
             explosionSmokeParticles.SetCamera(camera.view, camera.projection);

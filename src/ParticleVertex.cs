@@ -23,20 +23,16 @@ namespace AirPlay
         /// </summary>
         public readonly static VertexElement[] VertexElements = new[]
         {
-            new VertexElement(0, 0, VertexElementFormat.Vector3,
-                              VertexElementMethod.Default,
+            new VertexElement(0, VertexElementFormat.Vector3,
                               VertexElementUsage.Position, 0),
 
-            new VertexElement(0, 12, VertexElementFormat.Vector3,
-                              VertexElementMethod.Default,
+            new VertexElement(12, VertexElementFormat.Vector3,
                               VertexElementUsage.Normal, 0),
 
-            new VertexElement(0, 24, VertexElementFormat.Color,
-                              VertexElementMethod.Default,
+            new VertexElement(24, VertexElementFormat.Color,
                               VertexElementUsage.Color, 0),
 
-            new VertexElement(0, 28, VertexElementFormat.Single,
-                              VertexElementMethod.Default,
+            new VertexElement(28, VertexElementFormat.Single,
                               VertexElementUsage.TextureCoordinate, 0)
         };
 
