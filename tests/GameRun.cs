@@ -1,0 +1,192 @@
+using System;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Threading;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace AirPlay.Tests
+{
+    /// <summary>
+    /// Runs Game1 as Program.Main does, under Run(), and steps a test script in lock-step with it:
+    /// the game waits inside a component's Update (after the screen's own update) while the script
+    /// acts, and Frame() lets one more update run. Keys are pushed as SDL events, pads are
+    /// VirtualGamePads, and the game's private fields are read by name.
+    /// </summary>
+    public sealed class GameRun
+    {
+        [DllImport("libSDL2-2.0.so.0")] static extern int SDL_PushEvent(byte[] sdlEvent);
+        [DllImport("libc")] static extern int setenv(string name, string value, int overwrite);
+
+        // SDL and OpenAL read the process's own environment, which .NET's setter leaves alone.
+        static GameRun()
+        {
+            setenv("SDL_VIDEODRIVER", "offscreen", 1);
+            setenv("ALSOFT_DRIVERS", "null", 1);
+        }
+
+        public Game1 Game;
+        public VirtualGamePad[] Pads;
+
+        readonly SemaphoreSlim gameTurn = new SemaphoreSlim(0);
+        readonly SemaphoreSlim scriptTurn = new SemaphoreSlim(0);
+        Exception failure;
+        bool finished;
+
+        public static void Play(int pads, Action<GameRun> script)
+        {
+            GameRun run = new GameRun();
+            using (Game1 game = new Game1())
+            {
+                run.Game = game;
+                run.Pads = new VirtualGamePad[pads];
+                for (int i = 0; i < pads; i++)
+                    run.Pads[i] = new VirtualGamePad();
+                game.Components.Add(new Stepper(game, run, script));
+                game.Run();
+            }
+            if (run.failure != null)
+                throw new Exception("The script failed: " + run.failure.Message, run.failure);
+            Assert.True(run.finished, "The game stopped before the script ended.");
+        }
+
+        class Stepper : GameComponent
+        {
+            GameRun run;
+            Action<GameRun> script;
+            Thread thread;
+
+            public Stepper(Game game, GameRun run, Action<GameRun> script) : base(game)
+            {
+                this.run = run;
+                this.script = script;
+            }
+
+            public override void Update(GameTime gameTime)
+            {
+                if (thread == null)
+                {
+                    thread = new Thread(() =>
+                    {
+                        try { script(run); run.finished = true; }
+                        catch (Exception e) { run.failure = e; }
+                        run.gameTurn.Release();
+                    });
+                    thread.IsBackground = true;
+                    thread.Start();
+                }
+                else
+                    run.scriptTurn.Release();
+                run.gameTurn.Wait();
+                if (run.finished || run.failure != null)
+                    Game.Exit();
+            }
+        }
+
+        /// <summary>
+        /// Lets the game run one more update.
+        /// </summary>
+        public void Frame()
+        {
+            gameTurn.Release();
+            if (!scriptTurn.Wait(TimeSpan.FromSeconds(30)))
+                throw new TimeoutException("The game stopped updating.");
+        }
+
+        public void Frames(int count)
+        {
+            for (int i = 0; i < count; i++)
+                Frame();
+        }
+
+        /// <summary>
+        /// Runs frames until the condition holds, failing after the given seconds of game time.
+        /// </summary>
+        public void WaitFor(Func<bool> condition, double seconds, string what)
+        {
+            for (int frame = 0; !condition(); frame++)
+            {
+                if (frame > seconds * 60)
+                    throw new TimeoutException("Waited " + seconds + " s for " + what);
+                Frame();
+            }
+        }
+
+        public T Get<T>(string field)
+        {
+            return (T)Field(field).GetValue(Game);
+        }
+
+        public void Set(string field, object value)
+        {
+            FieldInfo info = Field(field);
+            info.SetValue(Game, value is string ? Enum.Parse(info.FieldType, (string)value) : value);
+        }
+
+        /// <summary>
+        /// An enum field of the game, such as mCurrentScreen, by its value's name.
+        /// </summary>
+        public string State(string field)
+        {
+            return Field(field).GetValue(Game).ToString();
+        }
+
+        static FieldInfo Field(string name)
+        {
+            return typeof(Game1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+        }
+
+        public void Key(Keys key, bool down)
+        {
+            byte[] sdlEvent = new byte[56];
+            BitConverter.GetBytes(down ? 0x300 : 0x301).CopyTo(sdlEvent, 0);
+            sdlEvent[12] = (byte)(down ? 1 : 0);
+            BitConverter.GetBytes(SdlKeyCode(key)).CopyTo(sdlEvent, 20);
+            SDL_PushEvent(sdlEvent);
+        }
+
+        /// <summary>
+        /// Holds a key for a few frames, as a person does, then lets it go.
+        /// </summary>
+        public void Tap(Keys key)
+        {
+            Key(key, true);
+            Frames(3);
+            Key(key, false);
+            Frames(2);
+        }
+
+        /// <summary>
+        /// Presses a pad button for a few frames, then lets it go.
+        /// </summary>
+        public void Tap(int pad, Buttons button)
+        {
+            Pads[pad].SetButton(button, true);
+            Frames(3);
+            Pads[pad].SetButton(button, false);
+            Frames(2);
+        }
+
+        static int SdlKeyCode(Keys key)
+        {
+            switch (key)
+            {
+                case Keys.Enter: return 13;
+                case Keys.Escape: return 27;
+                case Keys.Space: return 32;
+                case Keys.Home: return 0x4000004A;
+                case Keys.End: return 0x4000004D;
+                case Keys.Right: return 0x4000004F;
+                case Keys.Left: return 0x40000050;
+                case Keys.Down: return 0x40000051;
+                case Keys.Up: return 0x40000052;
+            }
+            if (key >= Keys.A && key <= Keys.Z)
+                return 'a' + (key - Keys.A);
+            throw new ArgumentException("No SDL key code for " + key);
+        }
+    }
+}
