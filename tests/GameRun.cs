@@ -42,6 +42,10 @@ namespace AirPlay.Tests
             using (Game1 game = new Game1())
             {
                 run.Game = game;
+                // One update per frame, never a catch-up burst, so a key held for one Frame() is
+                // seen by exactly one update.
+                game.MaxElapsedTime = game.TargetElapsedTime;
+                game.InactiveSleepTime = TimeSpan.Zero;
                 run.Pads = new VirtualGamePad[pads];
                 for (int i = 0; i < pads; i++)
                     run.Pads[i] = new VirtualGamePad();
