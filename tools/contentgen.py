@@ -3,7 +3,7 @@
 
 Writes blank .xnb files straight into Content/ (no content pipeline), one for every
 Load<T>("...") call found in src/**/*.cs plus the EXTRA assets below:
-  Texture2D    64x64 opaque white          TextureCube  16x16 light blue faces
+  Texture2D    64x64 opaque white (2D particles 4x4)  TextureCube  16x16 light blue faces
   SoundEffect  0.1 s of silent 16-bit PCM  Song         points at Content/Sound/silence.ogg
   Model        a box with a BasicEffect (SphereHighPoly is wound inward: it is seen from inside)
   SpriteFont   DejaVu Sans, ASCII 32..126  Effect       SkySphere (MGFX v10, GLSL)
@@ -24,6 +24,7 @@ SONG_OGG = 'Content/Sound/silence.ogg'      # every Song .xnb points here
 EXTRA = [('Texture2D', 'Content\\fire'), ('Texture2D', 'Content\\smoke'),
          ('Texture2D', 'Content\\explosion')]  # particle textures, loaded by the particle systems
 NS = 'Microsoft.Xna.Framework.Content.'
+SMALL = {'particle': 4, 'multicolored': 4}  # the 2D particles, drawn at their size times 1..10
 
 
 # ---- binary helpers --------------------------------------------------------------------------
@@ -53,8 +54,8 @@ def xnb(readers, primary, shared=()):
 def texture2d_payload(w, h, rgba):
     return i32(0, w, h, 1) + i32(len(rgba)) + rgba
 
-def texture2d():
-    return xnb(['Texture2DReader'], obj(1, texture2d_payload(64, 64, b'\xff' * 64 * 64 * 4)))
+def texture2d(size=64):
+    return xnb(['Texture2DReader'], obj(1, texture2d_payload(size, size, b'\xff' * size * size * 4)))
 
 def texture_cube(size=16, rgba=b'\x87\xaa\xdc\xff'):
     face = i32(size * size * 4) + rgba * size * size
@@ -210,7 +211,7 @@ def main():
     if not os.path.exists(ogg):
         os.makedirs(os.path.dirname(ogg), exist_ok=True)
         subprocess.run(['sox', '-n', '-r', '22050', '-c', '1', ogg, 'trim', '0.0', '1.0'], check=True)
-    makers = {'Texture2D': lambda p, n: texture2d(), 'TextureCube': lambda p, n: texture_cube(),
+    makers = {'Texture2D': lambda p, n: texture2d(SMALL.get(os.path.basename(p)[:-4], 64)), 'TextureCube': lambda p, n: texture_cube(),
               'SoundEffect': lambda p, n: sound_effect(), 'Song': lambda p, n: song(p),
               'Model': lambda p, n: model(n), 'Effect': lambda p, n: sky_effect(),
               'SpriteFont': lambda p, n: sprite_font(FONT_SIZES[os.path.basename(p)[:-4]])}
