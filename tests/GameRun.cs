@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Concurrent;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
@@ -20,12 +22,14 @@ namespace AirPlay.Tests
     {
         [DllImport("libSDL2-2.0.so.0")] static extern int SDL_PushEvent(byte[] sdlEvent);
         [DllImport("libc")] static extern int setenv(string name, string value, int overwrite);
+        [DllImport("libSDL2-2.0.so.0")] static extern int SDL_GL_LoadLibrary(string path);
 
         // SDL and OpenAL read the process's own environment, which .NET's setter leaves alone.
         static GameRun()
         {
             setenv("SDL_VIDEODRIVER", "offscreen", 1);
             setenv("ALSOFT_DRIVERS", "null", 1);
+            StartGameThread();
         }
 
         public Game1 Game;
@@ -36,12 +40,52 @@ namespace AirPlay.Tests
         Exception failure;
         bool finished;
 
+        // MonoGame takes the first thread that touches it for its UI thread, for good: every
+        // game of the test run is made, run and disposed on this one thread, whichever thread
+        // xunit runs the test on.
+        static readonly BlockingCollection<Action> gameThreadWork = new BlockingCollection<Action>();
+
+        static void StartGameThread()
+        {
+            Thread thread = new Thread(() =>
+            {
+                foreach (Action work in gameThreadWork.GetConsumingEnumerable())
+                    work();
+            });
+            thread.IsBackground = true;
+            thread.Name = "Game";
+            thread.Start();
+        }
+
         public static void Play(int pads, Action<GameRun> script)
+        {
+            Exception error = null;
+            using (ManualResetEventSlim done = new ManualResetEventSlim())
+            {
+                gameThreadWork.Add(() =>
+                {
+                    try { PlayOnGameThread(pads, script); }
+                    catch (Exception e) { error = e; }
+                    finally { done.Set(); }
+                });
+                done.Wait();
+            }
+            if (error != null)
+                ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        static void PlayOnGameThread(int pads, Action<GameRun> script)
         {
             GameRun run = new GameRun();
             using (Game1 game = new Game1())
             {
                 run.Game = game;
+                // MonoGame deletes a disposed game's GL context only later, during the next game,
+                // but closing the window has by then terminated the EGL display the
+                // context lived on (SDL unloads EGL with its last GL window): Mesa then crashes or
+                // deletes the next game's context. One more hold on SDL's GL library for each game
+                // keeps the display alive, so a process can run one game after another.
+                SDL_GL_LoadLibrary(null);
                 // One update per frame, never a catch-up burst, so a key held for one Frame() is
                 // seen by exactly one update.
                 game.MaxElapsedTime = game.TargetElapsedTime;

@@ -20,5 +20,24 @@ namespace AirPlay.Tests
                 Assert.Equal(MediaState.Playing, MediaPlayer.State);
             });
         }
+
+        [Fact]
+        public void The_title_draws_its_models_and_particles_and_Space_opens_the_champion_screen()
+        {
+            GameRun.Play(0, run =>
+            {
+                Steps.ToTitle(run);
+                // A second of title frames: logo, figures, fire and 2D particles all draw.
+                run.Frames(60);
+                Assert.Equal("Title", run.State("mCurrentScreen"));
+                Assert.Equal("Runtitle", run.State("mTitleState"));
+                foreach (string figure in new[] { "Logo", "Dude", "Dude1", "Dude2" })
+                    Assert.NotNull(Steps.ModelOf(run.Get<object>(figure)));
+                Assert.NotEmpty(run.Get<System.Collections.ICollection>("particles"));
+
+                Steps.Press(run, Keys.Space);
+                Assert.Equal("High", run.State("mCurrentScreen"));
+            });
+        }
     }
 }
