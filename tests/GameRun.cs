@@ -1,9 +1,12 @@
 using System;
+using System.Collections;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -20,12 +23,19 @@ namespace AirPlay.Tests
     {
         [DllImport("libSDL2-2.0.so.0")] static extern int SDL_PushEvent(byte[] sdlEvent);
         [DllImport("libc")] static extern int setenv(string name, string value, int overwrite);
+        [DllImport("libc")] static extern IntPtr dlopen(string file, int mode);
 
         // SDL and OpenAL read the process's own environment, which .NET's setter leaves alone.
         static GameRun()
         {
             setenv("SDL_VIDEODRIVER", "offscreen", 1);
             setenv("ALSOFT_DRIVERS", "null", 1);
+            // MonoGame keeps the GL entry points of the first game in static fields, but SDL
+            // unloads the GL libraries when a game ends; the next game in the process would call
+            // through stale pointers (a segfault in libEGL_mesa, at random). Holding the libraries
+            // keeps them where they are.
+            dlopen("libGL.so.1", 0x102);
+            dlopen("libEGL.so.1", 0x102);
         }
 
         public Game1 Game;
@@ -52,6 +62,10 @@ namespace AirPlay.Tests
                 game.Components.Add(new Stepper(game, run, script));
                 game.Run();
             }
+            // A disposed game leaves its GL context in a static list that the next game's device
+            // deletes, which can be that new game's own context when the address is reused.
+            ((IList)typeof(GraphicsDevice).GetField("_disposeContexts", BindingFlags.Static | BindingFlags.NonPublic)
+                .GetValue(null)).Clear();
             if (run.failure != null)
                 throw new Exception("The script failed: " + run.failure.Message, run.failure);
             Assert.True(run.finished, "The game stopped before the script ended.");
@@ -86,7 +100,12 @@ namespace AirPlay.Tests
                     run.scriptTurn.Release();
                 run.gameTurn.Wait();
                 if (run.finished || run.failure != null)
+                {
+                    // A song that ended after the game was gone would start the next one on a
+                    // disposed streamer, an unhandled exception that ends the test process.
+                    MediaPlayer.Stop();
                     Game.Exit();
+                }
             }
         }
 

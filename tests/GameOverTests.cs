@@ -1,0 +1,64 @@
+using System;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+namespace AirPlay.Tests
+{
+    // Job 8: the result screen at 0:00, and what a win or a loss leads to.
+    public class GameOverTests
+    {
+        static void PlayToTheEnd(GameRun run, int playerScore, int computerScore)
+        {
+            run.Set("playerScore", playerScore);
+            run.Set("computerScore", computerScore);
+            run.Set("mGameTimeRemaining", TimeSpan.FromSeconds(1));
+            run.WaitFor(() => run.State("mCurrentScreen") == "GameOver", 1.5, "the result screen");
+            run.Frame();
+        }
+
+        [Fact]
+        public void A_win_raises_the_level_and_locks_both_fighters_and_a_win_at_level_14_opens_the_champion_screen()
+        {
+            Flow.PlayFull(1, run =>
+            {
+                Flow.ToMatch(run);
+                run.Frame();
+                PlayToTheEnd(run, 30000, 10000);
+                Assert.Equal(2, run.Get<int>("Level"));
+                int player = run.Get<int>("playerSelect"), computer = run.Get<int>("computerSelect");
+                run.Tap(0, Buttons.A);
+                Assert.Equal("Char", run.State("mCurrentScreen"));
+                for (int i = 0; i < 14; i++)
+                    Assert.True(run.Get<bool>("c" + (i + 1).ToString("000")) == (i != player && i != computer), "fighter " + i);
+
+                // The next match of the ladder starts once the computer has picked again.
+                run.Set("elapsedSel", 1000f);
+                run.WaitFor(() => run.State("mCurrentScreen") == "Main", 7, "the level 2 match");
+                run.Frame();
+                run.Set("Level", 14);
+                PlayToTheEnd(run, 30000, 10000);
+                Assert.Equal(15, run.Get<int>("Level"));
+                Flow.Press(run, Keys.Space);
+                Assert.Equal("High", run.State("mCurrentScreen"));
+            });
+        }
+
+        [Fact]
+        public void A_loss_goes_back_to_the_title_at_level_1_with_every_fighter_unlocked()
+        {
+            Flow.PlayFull(1, run =>
+            {
+                Flow.ToMatch(run);
+                run.Frame();
+                run.Set("Level", 3);
+                run.Set("c001", false);
+                PlayToTheEnd(run, 10000, 30000);
+                Assert.Equal(1, run.Get<int>("Level"));
+                Flow.Press(run, Keys.Space);
+                Assert.Equal("Title", run.State("mCurrentScreen"));
+                Assert.Equal("Runtitle", run.State("mTitleState"));
+                Assert.True(run.Get<bool>("c001"));
+            });
+        }
+    }
+}
