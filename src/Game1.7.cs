@@ -47,6 +47,9 @@ namespace AirPlay
                     newPlay = true;
                     mCurrentScreen = Screen.Char; 
                     RestartGame(gameTime);
+                    // The same Space press must not reach the pause toggle below.
+                    oldpad1 = pad1;
+                    return;
                 }
             }
 

@@ -1,11 +1,14 @@
 using System;
+using System.Collections;
 using System.Collections.Concurrent;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -96,6 +99,10 @@ namespace AirPlay.Tests
                 game.Components.Add(new Stepper(game, run, script));
                 game.Run();
             }
+            // A disposed game leaves its GL context in a static list that the next game's device
+            // deletes, which can be that new game's own context when the address is reused.
+            ((IList)typeof(GraphicsDevice).GetField("_disposeContexts", BindingFlags.Static | BindingFlags.NonPublic)
+                .GetValue(null)).Clear();
             if (run.failure != null)
                 throw new Exception("The script failed: " + run.failure.Message, run.failure);
             Assert.True(run.finished, "The game stopped before the script ended.");
@@ -130,7 +137,12 @@ namespace AirPlay.Tests
                     run.scriptTurn.Release();
                 run.gameTurn.Wait();
                 if (run.finished || run.failure != null)
+                {
+                    // A song that ended after the game was gone would start the next one on a
+                    // disposed streamer, an unhandled exception that ends the test process.
+                    MediaPlayer.Stop();
                     Game.Exit();
+                }
             }
         }
 

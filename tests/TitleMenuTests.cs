@@ -1,4 +1,3 @@
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -42,22 +41,14 @@ namespace AirPlay.Tests
         [Fact]
         public void In_the_full_version_End_on_Versus_opens_character_select_for_two_players()
         {
-            Guide.SimulateTrialMode = false;
-            try
+            Flow.PlayFull(0, run =>
             {
-                GameRun.Play(0, run =>
-                {
-                    Steps.ToMenu(run);
-                    Steps.Press(run, Keys.Down);
-                    Steps.Press(run, Keys.End);
-                    Assert.Equal("Char", run.State("mCurrentScreen"));
-                    Assert.Equal(2, run.Get<int>("whichplay"));
-                });
-            }
-            finally
-            {
-                Guide.SimulateTrialMode = true;
-            }
+                Steps.ToMenu(run);
+                Steps.Press(run, Keys.Down);
+                Steps.Press(run, Keys.End);
+                Assert.Equal("Char", run.State("mCurrentScreen"));
+                Assert.Equal(2, run.Get<int>("whichplay"));
+            });
         }
     }
 }
