@@ -458,7 +458,6 @@ namespace AirPlay
             graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
             graphics.GraphicsDevice.Viewport = viewport;
             graphics.GraphicsDevice.RasterizerState = RasterizerState.CullCounterClockwise;
-            graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
             Matrix identity = Matrix.Identity;
             // Each model is drawn before its Position and rotation are assigned, so the values set
             // here apply from the following frame.

@@ -68,7 +68,6 @@ namespace AirPlay
             //Renderstates reset!!!
             graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
             graphics.GraphicsDevice.RasterizerState = RasterizerState.CullCounterClockwise;
-            graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
             graphics.GraphicsDevice.BlendState = BlendState.Opaque;
             //wrapping of textures!
             graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;

@@ -50,7 +50,6 @@ namespace AirPlay
             // This culling is set after the sky sphere is drawn, so it applies to the arena and
             // models only.
             graphics.GraphicsDevice.RasterizerState = RasterizerState.CullCounterClockwise;
-            graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
             // Random.Next returns a value from 5 up to ppemitter - 1, and it is redrawn every
             // frame, so the spawn threshold changes while elapsedRing accumulates. Next throws if
             // ppemitter is below 5 and returns 5 when they are equal.
