@@ -4,7 +4,7 @@
 Writes blank .xnb files straight into Content/ (no content pipeline), one for every
 Load<T>("...") call found in src/**/*.cs plus the EXTRA assets below:
   Texture2D    64x64 opaque white (2D particles 4x4)  TextureCube  16x16 light blue faces
-  SoundEffect  0.1 s of silent 16-bit PCM  Song         points at Content/Sound/silence.ogg
+  SoundEffect  0.1 s of silent 16-bit PCM  Song         points at Content/Sound/silence.ogg (600 s)
   Model        a box with a BasicEffect (SphereHighPoly is wound inward: it is seen from inside)
   SpriteFont   DejaVu Sans, ASCII 32..126  Effect       SkySphere (MGFX v10, GLSL)
 Formats: shared/MONOGAME.md, "Content: writing .xnb files directly".
@@ -21,6 +21,7 @@ ROOT = os.path.dirname(os.path.dirname(os.path.abspath(__file__)))
 FONT_FILE = '/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf'
 FONT_SIZES = {'myTime': 28, 'myTimeM': 36}   # pixel sizes
 SONG_OGG = 'Content/Sound/silence.ogg'      # every Song .xnb points here
+SONG_SECONDS = 600  # long, so a song that does not repeat never ends while the next one starts
 EXTRA = [('Texture2D', 'Content\\fire'), ('Texture2D', 'Content\\smoke'),
          ('Texture2D', 'Content\\explosion')]  # particle textures, loaded by the particle systems
 NS = 'Microsoft.Xna.Framework.Content.'
@@ -69,7 +70,7 @@ def sound_effect(rate=22050, ms=100):
 
 def song(xnb_path):
     rel = os.path.relpath(os.path.join(ROOT, SONG_OGG), os.path.dirname(xnb_path))
-    return xnb(['SongReader', 'Int32Reader'], obj(1, s(rel) + obj(2, i32(1000))))
+    return xnb(['SongReader', 'Int32Reader'], obj(1, s(rel) + obj(2, i32(SONG_SECONDS * 1000))))
 
 def box(r, inward):
     """24 vertices (position, normal) and 36 indices. XNA draws clockwise triangles as front
@@ -210,7 +211,7 @@ def main():
     ogg = os.path.join(ROOT, SONG_OGG)
     if not os.path.exists(ogg):
         os.makedirs(os.path.dirname(ogg), exist_ok=True)
-        subprocess.run(['sox', '-n', '-r', '22050', '-c', '1', ogg, 'trim', '0.0', '1.0'], check=True)
+        subprocess.run(['sox', '-n', '-r', '22050', '-c', '1', '-C', '-1', ogg, 'trim', '0.0', str(SONG_SECONDS)], check=True)
     makers = {'Texture2D': lambda p, n: texture2d(SMALL.get(os.path.basename(p)[:-4], 64)), 'TextureCube': lambda p, n: texture_cube(),
               'SoundEffect': lambda p, n: sound_effect(), 'Song': lambda p, n: song(p),
               'Model': lambda p, n: model(n), 'Effect': lambda p, n: sky_effect(),
