@@ -167,9 +167,9 @@ namespace AirPlay
 
 
             }
-            // Taken on equal scores, and also whenever either life count is below 1, whatever the
-            // scores; in that case the CRITICAL Damage text below is drawn in the same frame.
-            if ((playerScore == computerScore) || (lives1 <1) || (lives <1))
+            // Taken on equal scores, whatever the lives; unequal scores with a side out of lives
+            // take the CRITICAL Damage branches below.
+            if (playerScore == computerScore)
             {
                 
                 spriteBatch.Begin();

@@ -453,13 +453,13 @@ namespace AirPlay
             playerPaddle.TargetPosition = new Vector3(leftTestArea, 0, topTestArea);
 
             //animation
-            currentState.ThumbSticks.Left.Normalize();
+            Vector2 leftStick = Vector2.Normalize(currentState.ThumbSticks.Left);
             if ((currentState.ThumbSticks.Left.X >= 0f || currentState.ThumbSticks.Left.X <= 0f || currentState.ThumbSticks.Left.Y >= 0f || currentState.ThumbSticks.Left.Y <= 0f))
             
             {
                 // Acos maps stick Y in -1 to 1 to 0 to π, and the sign is taken from X so a right
                 // push turns the paddle the other way.
-                playerPaddle.rotationy = (float)Math.Acos((double)currentState.ThumbSticks.Left.Y);
+                playerPaddle.rotationy = (float)Math.Acos((double)leftStick.Y);
                 if (currentState.ThumbSticks.Left.X > 0f)
                 {
                     playerPaddle.rotationy = -playerPaddle.rotationy;
@@ -510,10 +510,10 @@ namespace AirPlay
                 playerPaddle1.TargetPosition = new Vector3(leftTestArea1, 0, topTestArea1);
             
                 //animation
-                currentState.ThumbSticks.Right.Normalize();
+                Vector2 rightStick = Vector2.Normalize(currentState.ThumbSticks.Right);
                 if ((currentState.ThumbSticks.Right.X >= 0f || currentState.ThumbSticks.Right.X <= 0f || currentState.ThumbSticks.Right.Y >= 0f || currentState.ThumbSticks.Right.Y <= 0f))
                 {
-                    playerPaddle1.rotationy = (float)Math.Acos((double)currentState.ThumbSticks.Right.Y);
+                    playerPaddle1.rotationy = (float)Math.Acos((double)rightStick.Y);
                     if (currentState.ThumbSticks.Right.X > 0f)
                     {
                         playerPaddle1.rotationy = -playerPaddle1.rotationy;
@@ -566,10 +566,10 @@ namespace AirPlay
                 playerPaddle1.TargetPosition = new Vector3(leftTestArea, 0, topTestArea);
             
                 //animation
-                currentState1.ThumbSticks.Left.Normalize();
+                Vector2 leftStick1 = Vector2.Normalize(currentState1.ThumbSticks.Left);
                 if ((currentState1.ThumbSticks.Left.X >= 0f || currentState1.ThumbSticks.Left.X <= 0f || currentState1.ThumbSticks.Left.Y >= 0f || currentState1.ThumbSticks.Left.Y <= 0f))
                 {
-                    playerPaddle1.rotationy = (float)Math.Acos((double)currentState1.ThumbSticks.Left.Y);
+                    playerPaddle1.rotationy = (float)Math.Acos((double)leftStick1.Y);
                     if (currentState1.ThumbSticks.Left.X > 0f)
                     {
                         playerPaddle1.rotationy = -playerPaddle1.rotationy;
@@ -619,10 +619,10 @@ namespace AirPlay
                 playerPaddle1.TargetPosition = new Vector3(leftTestArea1, 0, topTestArea1);
 
                 // animation
-                currentState.ThumbSticks.Right.Normalize();
+                Vector2 rightStick = Vector2.Normalize(currentState.ThumbSticks.Right);
                 if ((currentState.ThumbSticks.Right.X >= 0f || currentState.ThumbSticks.Right.X <= 0f || currentState.ThumbSticks.Right.Y >= 0f || currentState.ThumbSticks.Right.Y <= 0f))
                 {
-                    playerPaddle1.rotationy = (float)Math.Acos((double)currentState.ThumbSticks.Right.Y);
+                    playerPaddle1.rotationy = (float)Math.Acos((double)rightStick.Y);
                     if (currentState.ThumbSticks.Right.X > 0f)
                     {
                         playerPaddle1.rotationy = -playerPaddle1.rotationy;
@@ -701,10 +701,10 @@ namespace AirPlay
                 computerPaddle1.TargetPosition = new Vector3(leftTestArea3, 0, topTestArea3);
             
                 //animation
-                currentState1.ThumbSticks.Left.Normalize();
+                Vector2 leftStick1 = Vector2.Normalize(currentState1.ThumbSticks.Left);
                 if ((currentState1.ThumbSticks.Left.X >= 0f || currentState1.ThumbSticks.Left.X <= 0f || currentState1.ThumbSticks.Left.Y >= 0f || currentState1.ThumbSticks.Left.Y <= 0f))
                 {
-                    computerPaddle.rotationy = (float)Math.Acos((double)currentState1.ThumbSticks.Left.Y);
+                    computerPaddle.rotationy = (float)Math.Acos((double)leftStick1.Y);
                     if (currentState1.ThumbSticks.Left.X > 0f)
                     {
                         computerPaddle.rotationy = -computerPaddle.rotationy;
@@ -723,10 +723,10 @@ namespace AirPlay
                     UpdateSmokePlume2();
                 }
                 //animation
-                currentState1.ThumbSticks.Right.Normalize();
+                Vector2 rightStick1 = Vector2.Normalize(currentState1.ThumbSticks.Right);
                 if ((currentState1.ThumbSticks.Right.X >= 0f || currentState1.ThumbSticks.Right.X <= 0f || currentState1.ThumbSticks.Right.Y >= 0f || currentState1.ThumbSticks.Right.Y <= 0f))
                 {
-                    computerPaddle1.rotationy = (float)Math.Acos((double)currentState1.ThumbSticks.Right.Y);
+                    computerPaddle1.rotationy = (float)Math.Acos((double)rightStick1.Y);
                     if (currentState1.ThumbSticks.Right.X > 0f)
                     {
                         computerPaddle1.rotationy = -computerPaddle1.rotationy;

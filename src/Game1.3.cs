@@ -64,6 +64,7 @@ namespace AirPlay
                     UpdateHighScreen(currentKeyboardState);
                     break;
             }
+            oldKeyboard = currentKeyboardState;
 
             // Let the base class update its registered game components.
             base.Update(gameTime);

@@ -304,8 +304,9 @@ namespace AirPlay
                     // Exit fires only on the frame Back goes from released to pressed.
                     if (oldpad1.Buttons.Back == ButtonState.Released && pad1.Buttons.Back == ButtonState.Pressed)
                         this.Exit();
-                    // No edge check here: the screen switches on every frame Space is held.
-                    if (theKeyboard.IsKeyDown(Keys.Space))
+                    // Only a fresh Space press counts, so one still held from the result screen
+                    // does not open the champion screen.
+                    if (theKeyboard.IsKeyDown(Keys.Space) && oldKeyboard.IsKeyUp(Keys.Space))
                     {
                         mCurrentScreen = Screen.High;
                     }

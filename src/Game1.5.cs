@@ -125,11 +125,10 @@ namespace AirPlay
 
             if (newPlay && p1selected == false && Level == 1 && selectionp1)
             {
-                // Pad input fires only on the frame the D-pad goes from released to pressed, or
-                // the stick crosses from zero or below to above zero. The keyboard test has no
-                // such edge check, so holding a key moves one slot every frame. && binds tighter
-                // than ||, so each pad clause pairs its own old and new state.
-                if ((theKeyboard.IsKeyDown(Keys.Up) || oldpad1.DPad.Up == ButtonState.Released && pad1.DPad.Up == ButtonState.Pressed) || (oldpad1.ThumbSticks.Left.Y <= 0 && pad1.ThumbSticks.Left.Y > 0))
+                // Input fires only on the frame the key or D-pad goes from released to pressed, or
+                // the stick crosses from zero or below to above zero. && binds tighter than ||, so
+                // each clause pairs its own old and new state.
+                if ((theKeyboard.IsKeyDown(Keys.Up) && oldKeyboard.IsKeyUp(Keys.Up) || oldpad1.DPad.Up == ButtonState.Released && pad1.DPad.Up == ButtonState.Pressed) || (oldpad1.ThumbSticks.Left.Y <= 0 && pad1.ThumbSticks.Left.Y > 0))
                 {
                     swipe.Play(0.2f, 0, 0);
                     // Adding 13 mod 14 steps back one slot with wrap, e.g. 0 → 13. It keeps the
@@ -144,7 +143,7 @@ namespace AirPlay
                     }
                 }
 
-                if (theKeyboard.IsKeyDown(Keys.Down) || oldpad1.DPad.Down == ButtonState.Released && pad1.DPad.Down == ButtonState.Pressed || (oldpad1.ThumbSticks.Left.Y >= 0 && pad1.ThumbSticks.Left.Y < 0))
+                if (theKeyboard.IsKeyDown(Keys.Down) && oldKeyboard.IsKeyUp(Keys.Down) || oldpad1.DPad.Down == ButtonState.Released && pad1.DPad.Down == ButtonState.Pressed || (oldpad1.ThumbSticks.Left.Y >= 0 && pad1.ThumbSticks.Left.Y < 0))
                 {
                     swipe.Play(0.2f, 0, 0);
                     playerSelect = (playerSelect + 1) % 14;
@@ -155,7 +154,7 @@ namespace AirPlay
                     }
                 }
 
-                if (theKeyboard.IsKeyDown(Keys.Right) || oldpad1.DPad.Right == ButtonState.Released && pad1.DPad.Right == ButtonState.Pressed || (oldpad1.ThumbSticks.Left.X <= 0 && pad1.ThumbSticks.Left.X > 0))
+                if (theKeyboard.IsKeyDown(Keys.Right) && oldKeyboard.IsKeyUp(Keys.Right) || oldpad1.DPad.Right == ButtonState.Released && pad1.DPad.Right == ButtonState.Pressed || (oldpad1.ThumbSticks.Left.X <= 0 && pad1.ThumbSticks.Left.X > 0))
                 {
                     swipe.Play(0.2f, 0, 0);
                     playerSelect = (playerSelect + 7) % 14;
@@ -169,7 +168,7 @@ namespace AirPlay
                     }
                 }
 
-                if (theKeyboard.IsKeyDown(Keys.Left) || oldpad1.DPad.Left == ButtonState.Released && pad1.DPad.Left == ButtonState.Pressed || (oldpad1.ThumbSticks.Left.X >= 0 && pad1.ThumbSticks.Left.X < 0))
+                if (theKeyboard.IsKeyDown(Keys.Left) && oldKeyboard.IsKeyUp(Keys.Left) || oldpad1.DPad.Left == ButtonState.Released && pad1.DPad.Left == ButtonState.Pressed || (oldpad1.ThumbSticks.Left.X >= 0 && pad1.ThumbSticks.Left.X < 0))
                 {
                     swipe.Play(0.2f, 0, 0);
                     // Left also adds 7, not 13. In a ring of 14 slots, +7 and -7 land on the same
@@ -188,7 +187,7 @@ namespace AirPlay
             // blocks, so one keypress moves both selections when both are active.
             if (whichplay == 2 && newPlay && comselected == false && Level == 1 && selectioncom)
             {
-                if ((theKeyboard.IsKeyDown(Keys.Up) || oldpadtwo.DPad.Up == ButtonState.Released && padtwo.DPad.Up == ButtonState.Pressed) || (oldpadtwo.ThumbSticks.Left.Y <= 0 && padtwo.ThumbSticks.Left.Y > 0))
+                if ((theKeyboard.IsKeyDown(Keys.Up) && oldKeyboard.IsKeyUp(Keys.Up) || oldpadtwo.DPad.Up == ButtonState.Released && padtwo.DPad.Up == ButtonState.Pressed) || (oldpadtwo.ThumbSticks.Left.Y <= 0 && padtwo.ThumbSticks.Left.Y > 0))
                 {
                     swipe.Play(0.2f, 0, 0);
                     computerSelect = (computerSelect + 13) % 14;
@@ -199,7 +198,7 @@ namespace AirPlay
                     }
                 }
 
-                if (theKeyboard.IsKeyDown(Keys.Down) || oldpadtwo.DPad.Down == ButtonState.Released && padtwo.DPad.Down == ButtonState.Pressed || (oldpadtwo.ThumbSticks.Left.Y >= 0 && padtwo.ThumbSticks.Left.Y < 0))
+                if (theKeyboard.IsKeyDown(Keys.Down) && oldKeyboard.IsKeyUp(Keys.Down) || oldpadtwo.DPad.Down == ButtonState.Released && padtwo.DPad.Down == ButtonState.Pressed || (oldpadtwo.ThumbSticks.Left.Y >= 0 && padtwo.ThumbSticks.Left.Y < 0))
                 {
                     swipe.Play(0.2f, 0, 0);
                     computerSelect = (computerSelect + 1) % 14;
@@ -210,7 +209,7 @@ namespace AirPlay
                     }
                 }
 
-                if (theKeyboard.IsKeyDown(Keys.Right) || oldpadtwo.DPad.Right == ButtonState.Released && padtwo.DPad.Right == ButtonState.Pressed || (oldpadtwo.ThumbSticks.Left.X <= 0 && padtwo.ThumbSticks.Left.X > 0))
+                if (theKeyboard.IsKeyDown(Keys.Right) && oldKeyboard.IsKeyUp(Keys.Right) || oldpadtwo.DPad.Right == ButtonState.Released && padtwo.DPad.Right == ButtonState.Pressed || (oldpadtwo.ThumbSticks.Left.X <= 0 && padtwo.ThumbSticks.Left.X > 0))
                 {
                     swipe.Play(0.2f, 0, 0);
                     computerSelect = (computerSelect + 7) % 14;
@@ -221,7 +220,7 @@ namespace AirPlay
                     }
                 }
 
-                if (theKeyboard.IsKeyDown(Keys.Left) || (oldpadtwo.DPad.Left == ButtonState.Released && padtwo.DPad.Left == ButtonState.Pressed || ((oldpadtwo.ThumbSticks.Left.X >= 0 && padtwo.ThumbSticks.Left.X < 0))))
+                if (theKeyboard.IsKeyDown(Keys.Left) && oldKeyboard.IsKeyUp(Keys.Left) || (oldpadtwo.DPad.Left == ButtonState.Released && padtwo.DPad.Left == ButtonState.Pressed || ((oldpadtwo.ThumbSticks.Left.X >= 0 && padtwo.ThumbSticks.Left.X < 0))))
                 {
                     swipe.Play(0.2f, 0, 0);
                     computerSelect = (computerSelect + 7) % 14;

@@ -116,9 +116,9 @@ namespace AirPlay
                         ringactive = false;
                     }
 
-                    // The taunt plays only on an exact match with 60 seconds. Laughter plays when
-                    // the player is level or behind.
-                    if (mGameTimeRemaining.TotalSeconds == 60)
+                    // The taunt plays once, on the frame whose step below takes the clock to 60
+                    // seconds or under. Laughter plays when the player is level or behind.
+                    if (mGameTimeRemaining.TotalSeconds > 60 && (mGameTimeRemaining - gameTime.ElapsedGameTime).TotalSeconds <= 60)
                     {
                         if (playerScore <= computerScore)
                             laff.Play(0.5f, 0, 0);
@@ -373,14 +373,15 @@ namespace AirPlay
 
                             // A kick needs the ball on the ground (Y <= 0.5) and not past Z =
                             // -230. The lift is 0.3 * (speed / 20) * ms; speed 40 over 16 ms gives
-                            // 9.6. Z is computed after X has already been raised. With velocity
-                            // (0, 0, 40): X = 401, the new length is about 403, and Z = -4029.
+                            // 9.6. X and Z both take the speed before the kick. With velocity
+                            // (0, 0, 40): X = 401 and Z = -399.
                             // This side kicks toward negative Z.
                             if (theGamepad.Buttons.X == ButtonState.Pressed && puck.Position.Y <= 0.5 && puck.Position.Z >= -230)
                             {
                                 puck.Position.Y = 0.3f * (puck.Velocity.Length() / 20) * gameTime.ElapsedGameTime.Milliseconds;
-                                puck.Velocity.X = puck.Velocity.Length() * 10 + 1;
-                                puck.Velocity.Z = -puck.Velocity.Length() * 10 + 1;
+                                float kickSpeed = puck.Velocity.Length();
+                                puck.Velocity.X = kickSpeed * 10 + 1;
+                                puck.Velocity.Z = -kickSpeed * 10 + 1;
                                 kickball.Play(0.5f, 0, 0);
                             }
                         }
@@ -396,8 +397,9 @@ namespace AirPlay
                             if (theGamepad.Buttons.A == ButtonState.Pressed && puck.Position.Y <= 0.5 && puck.Position.Z >= -230)
                             {
                                 puck.Position.Y = 0.3f * (puck.Velocity.Length() / 20) * gameTime.ElapsedGameTime.Milliseconds;
-                                puck.Velocity.X = puck.Velocity.Length() * 10 + 1;
-                                puck.Velocity.Z = -puck.Velocity.Length() * 10 + 1;
+                                float kickSpeed = puck.Velocity.Length();
+                                puck.Velocity.X = kickSpeed * 10 + 1;
+                                puck.Velocity.Z = -kickSpeed * 10 + 1;
                                 kickball.Play(0.5f, 0, 0);
                             }
                         }
@@ -415,8 +417,9 @@ namespace AirPlay
                             if (theGamepad1.Buttons.X == ButtonState.Pressed && puck.Position.Y <= 0.5 && puck.Position.Z <= 230 && whichplay == 2)
                             {
                                 puck.Position.Y = 0.3f * (puck.Velocity.Length() / 20) * gameTime.ElapsedGameTime.Milliseconds;
-                                puck.Velocity.X = puck.Velocity.Length() * 10 + 1;
-                                puck.Velocity.Z = puck.Velocity.Length() * 10 + 1;
+                                float kickSpeed = puck.Velocity.Length();
+                                puck.Velocity.X = kickSpeed * 10 + 1;
+                                puck.Velocity.Z = kickSpeed * 10 + 1;
                                 kickball.Play(0.5f, 0, 0);
                             }
                         }
@@ -432,8 +435,9 @@ namespace AirPlay
                             if (theGamepad1.Buttons.A == ButtonState.Pressed && puck.Position.Y <= 0.5 && puck.Position.Z <= 230 && whichplay == 2)
                             {
                                 puck.Position.Y = 0.3f * (puck.Velocity.Length() / 20) * gameTime.ElapsedGameTime.Milliseconds;
-                                puck.Velocity.X = puck.Velocity.Length() * 10 + 1;
-                                puck.Velocity.Z = puck.Velocity.Length() * 10 + 1;
+                                float kickSpeed = puck.Velocity.Length();
+                                puck.Velocity.X = kickSpeed * 10 + 1;
+                                puck.Velocity.Z = kickSpeed * 10 + 1;
                                 kickball.Play(0.5f, 0, 0);
                             }
                         }
@@ -443,8 +447,11 @@ namespace AirPlay
                         // differ.
                         if (!CollisionHandler.CheckForCollisionXZ(player, computer))
                         {
-                            playerPaddle.Position = player.Position;
-                            computerPaddle.Position = computer.Position;
+                            // A paddle touching the ball stays pinned where it stands.
+                            if (!CollisionHandler.CheckForCollisionXZ(puck1, player))
+                                playerPaddle.Position = player.Position;
+                            if (!CollisionHandler.CheckForCollisionXZ(puck1, computer))
+                                computerPaddle.Position = computer.Position;
                         }
                         else
                         {
@@ -915,7 +922,7 @@ namespace AirPlay
                         // time.
                         missiles.Position += missiles.Velocity;
 
-                        if (missiles.Position.Z < -(25 + 10) || missiles.Position == computerPaddle.Position)
+                        if (missiles.Position.Z < -(25 + 10) || Vector3.Distance(missiles.Position, computerPaddle.Position) < computerPaddle.CollisionRadius)
                         {
                             missilesalive = false;
 

@@ -39,9 +39,9 @@ namespace AirPlay
 
             if (mMainState == MainState.Paused)
             {
-                // While paused, Back (or Space) leaves the match for character select and restarts
-                // the game. This check runs before the Start toggle below.
-                if (theKeyboard.IsKeyDown(Keys.Space) || oldpad1.Buttons.Back == ButtonState.Released && pad1.Buttons.Back == ButtonState.Pressed)
+                // While paused, a fresh Back (or Space) press leaves the match for character select
+                // and restarts the game. This check runs before the Start toggle below.
+                if (theKeyboard.IsKeyDown(Keys.Space) && oldKeyboard.IsKeyUp(Keys.Space) || oldpad1.Buttons.Back == ButtonState.Released && pad1.Buttons.Back == ButtonState.Pressed)
                 {
                     back.Play(.5f, 0, 0, false);
                     newPlay = true;
@@ -53,7 +53,7 @@ namespace AirPlay
                 }
             }
 
-            if (theKeyboard.IsKeyDown(Keys.Space) || oldpad1.Buttons.Start == ButtonState.Released && pad1.Buttons.Start == ButtonState.Pressed)
+            if (theKeyboard.IsKeyDown(Keys.Space) && oldKeyboard.IsKeyUp(Keys.Space) || oldpad1.Buttons.Start == ButtonState.Released && pad1.Buttons.Start == ButtonState.Pressed)
             {
                 if (mMainState == MainState.Running)
                 {
@@ -91,9 +91,9 @@ namespace AirPlay
             pad1 = GamePad.GetState(CurrentPlayer);
 
             // Start counts only on the frame it goes from released to pressed, judged against
-            // oldpad1, so a held button moves the menu one state. The Enter key is read as a
-            // level, not an edge.
-            if (theKeyboard.IsKeyDown(Keys.Enter) || oldpad1.Buttons.Start == ButtonState.Released && pad1.Buttons.Start == ButtonState.Pressed)
+            // oldpad1, so a held button moves the menu one state. Enter is judged the same way
+            // against oldKeyboard.
+            if (theKeyboard.IsKeyDown(Keys.Enter) && oldKeyboard.IsKeyUp(Keys.Enter) || oldpad1.Buttons.Start == ButtonState.Released && pad1.Buttons.Start == ButtonState.Pressed)
             {
                 select.Play(.5f, 0, 0, false);
 

@@ -428,10 +428,9 @@ namespace AirPlay
 
                     if (elapsedTime >= 0.6f)
                     {
-                        // Next(0, 13) yields 0 to 12, so 13 is reached only when the blocks below
-                        // step forward from a locked 12. Subtracting 0.6 rather than zeroing keeps
-                        // the cadence steady when a frame overshoots.
-                        computerSelect = computerSelectRand.Next(00, 13); //Set a random character for comp each 0.6f
+                        // Next(0, 14) yields 0 to 13, one value per fighter. Subtracting 0.6 rather
+                        // than zeroing keeps the cadence steady when a frame overshoots.
+                        computerSelect = computerSelectRand.Next(00, 14); //Set a random character for comp each 0.6f
                         elapsedTime -= 0.6f; //random comp character with rand sound!
                     }
                     // The blocks run in ascending order in one pass, so a locked index hands over

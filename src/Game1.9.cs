@@ -486,7 +486,7 @@ namespace AirPlay
 
                     spriteBatch.Draw(p010, new Rectangle(980, 20, p007.Width / 2, p007.Height / 2), new Color((byte)255, (byte)255, (byte)255));
                     spriteBatch.Draw(spike, new Rectangle(960, 95, spike.Width / 3, spike.Height / 3), new Color((byte)255, (byte)255, (byte)255));
-                    computerPaddle.MaxVelocity = 290;
+                    computerPaddle.MaxVelocity = 190;
                 }
                 if (computerSelect == 10)
                 {
@@ -674,40 +674,40 @@ namespace AirPlay
                 LevelOpacity -= elapsedLevelScene;
                 spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
                 // The level label's alpha is 15 below the title's, so it fades out first.
-                spriteBatch.DrawString(mTime, string.Format("Level: {0}", Level), new Vector2(470, 200), new Color(0, 0, 255, (LevelOpacity - 15)));
+                spriteBatch.DrawString(mTime, string.Format("Level: {0}", Level), new Vector2(470, 200), new Color(0, 0, 255, (int)(LevelOpacity - 15)));
                 // sceneSelect 0 to 14 maps to seven names shared by pairs of scenes, plus 14 on
                 // its own. The X positions roughly centre each name.
                 if (sceneSelect == 8 || sceneSelect == 11)
                 {
-                    spriteBatch.DrawString(mTime, string.Format("CHAOS CASTLE"), new Vector2(350, 350), new Color((float)255, (int)255, (int)255, (LevelOpacity)));
+                    spriteBatch.DrawString(mTime, string.Format("CHAOS CASTLE"), new Vector2(350, 350), new Color(255, 255, 255, (int)LevelOpacity));
                 }
                 if (sceneSelect == 4 || sceneSelect == 10)
                 {
-                    spriteBatch.DrawString(mTime, string.Format("CAPITAL CITY"), new Vector2(350, 350), new Color((float)255, (int)255, (int)255, (LevelOpacity)));
+                    spriteBatch.DrawString(mTime, string.Format("CAPITAL CITY"), new Vector2(350, 350), new Color(255, 255, 255, (int)LevelOpacity));
                 }
                 if (sceneSelect == 5 || sceneSelect == 3)
                 {
-                    spriteBatch.DrawString(mTime, string.Format("ARTIC ANTICS"), new Vector2(350, 350), new Color((float)255, (int)255, (int)255, (LevelOpacity)));
+                    spriteBatch.DrawString(mTime, string.Format("ARTIC ANTICS"), new Vector2(350, 350), new Color(255, 255, 255, (int)LevelOpacity));
                 }
                 if (sceneSelect == 1 || sceneSelect == 13)
                 {
-                    spriteBatch.DrawString(mTime, string.Format("   OKINAWA"), new Vector2(400, 350), new Color((float)255, (int)255, (int)255, (LevelOpacity)));
+                    spriteBatch.DrawString(mTime, string.Format("   OKINAWA"), new Vector2(400, 350), new Color(255, 255, 255, (int)LevelOpacity));
                 }
                 if (sceneSelect == 6 || sceneSelect == 12)
                 {
-                    spriteBatch.DrawString(mTime, string.Format("TRIGAMMA STADIUM"), new Vector2(300, 350), new Color((float)255, (int)255, (int)255, (LevelOpacity)));
+                    spriteBatch.DrawString(mTime, string.Format("TRIGAMMA STADIUM"), new Vector2(300, 350), new Color(255, 255, 255, (int)LevelOpacity));
                 }
                 if (sceneSelect == 0 || sceneSelect == 9)
                 {
-                    spriteBatch.DrawString(mTime, string.Format("MOUNTAIN MAYHEM"), new Vector2(310, 350), new Color((float)255, (int)255, (int)255, (LevelOpacity)));
+                    spriteBatch.DrawString(mTime, string.Format("MOUNTAIN MAYHEM"), new Vector2(310, 350), new Color(255, 255, 255, (int)LevelOpacity));
                 }
                 if (sceneSelect == 2 || sceneSelect == 7)
                 {
-                    spriteBatch.DrawString(mTime, string.Format("PIRATE PLEASURE"), new Vector2(310, 350), new Color((float)255, (int)255, (int)255, (LevelOpacity)));
+                    spriteBatch.DrawString(mTime, string.Format("PIRATE PLEASURE"), new Vector2(310, 350), new Color(255, 255, 255, (int)LevelOpacity));
                 }
                 if (sceneSelect == 14)
                 {
-                    spriteBatch.DrawString(mTime, string.Format("AURORA AURA"), new Vector2(340, 350), new Color((float)255, (int)255, (int)255, (LevelOpacity)));
+                    spriteBatch.DrawString(mTime, string.Format("AURORA AURA"), new Vector2(340, 350), new Color(255, 255, 255, (int)LevelOpacity));
                 }
 
 

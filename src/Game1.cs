@@ -572,6 +572,8 @@ namespace AirPlay
         GamePadState pad1;
         GamePadState oldpad1;
         GamePadState oldpad2;
+        // The keyboard as the last update saw it, so a key can be told as newly pressed.
+        KeyboardState oldKeyboard;
         #endregion
 
         #region Sounds and music

@@ -1,7 +1,9 @@
 using System;
+using System.Collections;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
@@ -63,6 +65,18 @@ namespace AirPlay.Tests
         public static int Particles(GameRun run, string system) =>
             (int)typeof(ParticleSystem).GetField("particleCount", BindingFlags.Instance | BindingFlags.NonPublic)
                 .GetValue(run.Get<ParticleSystem>(system));
+
+        // Whether one of the game's sound effects (a field such as "cheer") is playing now, in
+        // MonoGame's pool of one-shot sounds.
+        public static bool Playing(GameRun run, string sound)
+        {
+            Type pool = typeof(SoundEffect).Assembly.GetType("Microsoft.Xna.Framework.Audio.SoundEffectInstancePool");
+            FieldInfo effect = typeof(SoundEffectInstance).GetField("_effect", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (SoundEffectInstance instance in (IList)pool.GetField("_playingInstances", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))
+                if (effect.GetValue(instance) == run.Get<SoundEffect>(sound))
+                    return true;
+            return false;
+        }
 
         const string Sdl = "libSDL2-2.0.so.0";
         [DllImport(Sdl)] static extern int SDL_NumJoysticks();

@@ -60,5 +60,28 @@ namespace AirPlay.Tests
                 Assert.True(run.Get<bool>("c001"));
             });
         }
+
+        [Fact]
+        public void Out_of_lives_while_behind_plays_the_CRITICAL_Damage_sound_and_a_held_Space_stays_on_the_title()
+        {
+            GameRun.Play(1, run =>
+            {
+                Flow.ToMatch(run);
+                run.Frame();
+                run.Set("playerScore", 10000);
+                run.Set("computerScore", 30000);
+                run.Set("lives", 0);
+                run.WaitFor(() => run.State("mCurrentScreen") == "GameOver", 1, "the result screen");
+                // Behind with no lives left is no draw: the cheer plays, not the draw's laugh.
+                run.WaitFor(() => !run.Get<bool>("sfx"), 4, "the result sound");
+                Assert.True(Flow.Playing(run, "cheer"));
+                Assert.False(Flow.Playing(run, "laff"));
+
+                // Space held over several updates leaves for the title, not on to the champion screen.
+                run.Tap(Keys.Space);
+                Assert.Equal("Title", run.State("mCurrentScreen"));
+                Assert.Equal("Runtitle", run.State("mTitleState"));
+            });
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
 using Xunit;
 
 namespace AirPlay.Tests
@@ -16,6 +17,9 @@ namespace AirPlay.Tests
                 Assert.Equal(TimeSpan.FromMinutes(3), run.Get<TimeSpan>("mGameTimeRemaining"));
                 run.Frames(60);
                 Assert.InRange(run.Get<TimeSpan>("mGameTimeRemaining").TotalSeconds, 178.9, 179.1);
+                // As the clock passes one minute the laugh plays, the player not being ahead.
+                run.Set("mGameTimeRemaining", TimeSpan.FromSeconds(60.5));
+                run.WaitFor(() => Flow.Playing(run, "laff"), 1, "the one-minute laugh");
 
                 Player near = run.Get<Player>("playerPaddle");
                 Player1 far = run.Get<Player1>("playerPaddle1");
@@ -55,6 +59,33 @@ namespace AirPlay.Tests
                 Assert.Equal(score + 10000, run.Get<int>("playerScore"));
                 Assert.Equal(Vector2.Zero, new Vector2(Flow.Puck(run).Position.X, Flow.Puck(run).Position.Z));
                 Assert.Equal(Vector3.Zero, Flow.Puck(run).Velocity);
+            });
+        }
+
+        [Fact]
+        public void A_paddle_stops_where_it_meets_the_ball_and_a_kick_sends_it_as_fast_sideways_as_forward()
+        {
+            GameRun.Play(1, run =>
+            {
+                Flow.ToMatch(run);
+                run.Frames(2);
+                Player near = run.Get<Player>("playerPaddle");
+                // Driven up the table against a resting ball, the near paddle stops where it touches.
+                run.Pads[0].SetSticks(new Vector2(0, 1), Vector2.Zero);
+                run.Frames(2);
+                Vector3 touching = near.Position;
+                Flow.PutPuck(run, touching + new Vector3(0, 0.5f, -9.5f), Vector3.Zero);
+                run.Frame();
+                Assert.Equal(touching, near.Position);
+
+                // X on a ball at speed 40 against the paddle: X 401 and Z -399, capped to 200.
+                run.Pads[0].SetSticks(Vector2.Zero, Vector2.Zero);
+                run.Pads[0].SetButton(Buttons.X, true);
+                run.Frames(2);
+                Flow.PutPuck(run, near.Position + new Vector3(0, 0.5f, -9.5f), new Vector3(0, 0, 40));
+                run.Frame();
+                Vector3 kicked = Flow.Puck(run).Velocity;
+                Assert.True(kicked.X > 0 && Math.Abs(kicked.Z) < 2 * kicked.X, "kick: " + kicked);
             });
         }
 

@@ -43,7 +43,9 @@ namespace AirPlay.Tests
             {
                 Flow.ToMatch(run);
                 run.Frames(30);
-                Steps.Press(run, Keys.Space);
+                // Held over several updates, Space pauses once and the match stays paused.
+                run.Tap(Keys.Space);
+                Assert.Equal("Main", run.State("mCurrentScreen"));
                 Assert.Equal("Paused", run.State("mMainState"));
                 Steps.Press(run, Keys.Space);
                 Assert.Equal("Char", run.State("mCurrentScreen"));

@@ -11,8 +11,7 @@ namespace AirPlay.Tests
     static class Steps
     {
         /// <summary>
-        /// Holds a key for exactly one update (the title's Enter toggles the menu on every update
-        /// it is held).
+        /// Holds a key for exactly one update.
         /// </summary>
         public static void Press(GameRun run, Keys key)
         {

@@ -28,7 +28,11 @@ namespace AirPlay.Tests
                 Assert.Equal("Title", run.State("mCurrentScreen"));
                 Assert.Equal("Runtitle", run.State("mTitleState"));
 
-                Steps.Press(run, Keys.Enter);
+                // Enter held over four updates opens the menu once.
+                run.Key(Keys.Enter, true);
+                run.Frames(4);
+                run.Key(Keys.Enter, false);
+                run.Frame();
                 Assert.Equal("Options", run.State("mTitleState"));
                 Steps.Press(run, Keys.Up);
                 Assert.Equal(0, m.curMenuItem);
