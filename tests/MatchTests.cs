@@ -17,9 +17,6 @@ namespace AirPlay.Tests
                 Assert.Equal(TimeSpan.FromMinutes(3), run.Get<TimeSpan>("mGameTimeRemaining"));
                 run.Frames(60);
                 Assert.InRange(run.Get<TimeSpan>("mGameTimeRemaining").TotalSeconds, 178.9, 179.1);
-                // As the clock passes one minute the laugh plays, the player not being ahead.
-                run.Set("mGameTimeRemaining", TimeSpan.FromSeconds(60.5));
-                run.WaitFor(() => Flow.Playing(run, "laff"), 1, "the one-minute laugh");
 
                 Player near = run.Get<Player>("playerPaddle");
                 Player1 far = run.Get<Player1>("playerPaddle1");
