@@ -527,7 +527,7 @@ namespace AirPlay
 
                     spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
                     spriteBatch.Draw(toplines, new Rectangle(630, 160, toplines.Width, toplines.Height), null, new Color(255, 255, 255, 255), 0f, new Vector2(toplines.Width * (Scale2 / 50f), toplines.Height * (Scale2 / 50f)), SpriteEffects.None, 0f);
-                    spriteBatch.Draw(bottomlines, new Rectangle((int)ppemitter, 450, bottomlines.Width, bottomlines.Height), null, new Color(255, 255, 255, 255), 0f, new Vector2(bottomlines.Width * (Scale2 / 50f), bottomlines.Height * (Scale2 / 50f)), SpriteEffects.None, 0f);
+                    spriteBatch.Draw(bottomlines, new Rectangle(100, 450, bottomlines.Width, bottomlines.Height), null, new Color(255, 255, 255, 255), 0f, new Vector2(bottomlines.Width * (Scale2 / 50f), bottomlines.Height * (Scale2 / 50f)), SpriteEffects.None, 0f);
 
                     spriteBatch.Draw(infobutt, new Rectangle((int)1030, 500, infobutt.Width, infobutt.Height), null, new Color(255, 255, 255, 255), 0f, new Vector2(infobutt.Width, infobutt.Height), SpriteEffects.None, 0f);
                     spriteBatch.Draw(howbutt, new Rectangle((int)1030, 400, howbutt.Width, howbutt.Height), null, new Color(255, 255, 255, 255), 0f, new Vector2(howbutt.Width, howbutt.Height), SpriteEffects.None, 0f);
@@ -581,10 +581,7 @@ namespace AirPlay
                                     }
                                     if ((int)part[i].clr == 4)
                                     {
-                                        // Tint 4 takes its green channel from ppemitter, so that
-                                        // colour follows the same value that places the bottom
-                                        // lines.
-                                        spriteBatch.Draw(particletexture, partLoc, null, new Color(200, (int)(byte)ppemitter, 200, 255), part[i].rot, Vector2.Zero, (float)part[i].size, SpriteEffects.None, 0);
+                                        spriteBatch.Draw(particletexture, partLoc, null, new Color(200, 100, 200, 255), part[i].rot, Vector2.Zero, (float)part[i].size, SpriteEffects.None, 0);
                                     }
                                 }
                                 if (part[i].type == 2)

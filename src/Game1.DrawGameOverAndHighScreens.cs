@@ -37,7 +37,7 @@ namespace AirPlay
             spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
             spriteBatch.Draw(toplines, new Rectangle(650, 50, toplines.Width, toplines.Height), new Color(255, 255,
                        255, 255));
-            spriteBatch.Draw(bottomlines, new Rectangle(ppemitter, 520, bottomlines.Width, bottomlines.Height), new Color(255, 255,
+            spriteBatch.Draw(bottomlines, new Rectangle(100, 520, bottomlines.Width, bottomlines.Height), new Color(255, 255,
                        255, 255));
             if ((whichplay != 2) && (Level > 2))
             spriteBatch.DrawString(mTimeM, string.Format("Total: {0}",

@@ -50,10 +50,9 @@ namespace AirPlay
             // This culling is set after the sky sphere is drawn, so it applies to the arena and
             // models only.
             graphics.GraphicsDevice.RasterizerState = RasterizerState.CullCounterClockwise;
-            // Random.Next returns a value from 5 up to ppemitter - 1, and it is redrawn every
-            // frame, so the spawn threshold changes while elapsedRing accumulates. Next throws if
-            // ppemitter is below 5 and returns 5 when they are equal.
-            ringtime = ringRand.Next(5, ppemitter); ;
+            // Random.Next returns a value from 5 up to 99, and it is redrawn every frame, so the
+            // spawn threshold changes while elapsedRing accumulates.
+            ringtime = ringRand.Next(5, 100);
             elapsedRing += (float)gameTime.ElapsedGameTime.TotalSeconds;
             // A ring spawns only once enough time has built up and the puck moves at 50 or faster.
             // Subtracting ringtime instead of zeroing keeps the overshoot for the next spawn.
@@ -178,8 +177,7 @@ namespace AirPlay
                 spriteBatch.Begin();
 
                 // Screen-space particles; each used entry is drawn at its origin plus its offset.
-                // Type 1 picks its tint from clr 0 to 4, with clr 4 taking its green from
-                // ppemitter. Types 2 and 3 share one tint.
+                // Type 1 picks its tint from clr 0 to 4. Types 2 and 3 share one tint.
                 if (existingparticles > 0)
                 {
                     for (i = 0; i < part.Count; i++)
@@ -207,7 +205,7 @@ namespace AirPlay
                                 }
                                 if (part[i].clr == 4)
                                 {
-                                    spriteBatch.Draw(particletexture, particlepos, null, new Color((byte)200, (byte)ppemitter, (byte)200, (byte)255), part[i].rot, Vector2.Zero, part[i].size, SpriteEffects.None, 0f);
+                                    spriteBatch.Draw(particletexture, particlepos, null, new Color((byte)200, (byte)100, (byte)200, (byte)255), part[i].rot, Vector2.Zero, part[i].size, SpriteEffects.None, 0f);
                                 }
                             }
                             if (part[i].type == 2)
@@ -746,7 +744,7 @@ namespace AirPlay
                             spriteBatch.Draw(hold, new Rectangle(1075, 450, hold.Width, hold.Height), null, new Color((byte)255, (byte)255, (byte)255, (byte)155), 0f, new Vector2(hold.Width, hold.Height), SpriteEffects.None, 0f);
 
                             spriteBatch.Draw(toplines, new Rectangle(630, 160, toplines.Width, toplines.Height), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(toplines.Width * (glow / 50f), toplines.Height * (glow / 50f)), SpriteEffects.None, 0f);
-                            spriteBatch.Draw(bottomlines, new Rectangle(ppemitter, 450, bottomlines.Width, bottomlines.Height), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(bottomlines.Width * (glow / 50f), bottomlines.Height * (glow / 50f)), SpriteEffects.None, 0f);
+                            spriteBatch.Draw(bottomlines, new Rectangle(100, 450, bottomlines.Width, bottomlines.Height), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(bottomlines.Width * (glow / 50f), bottomlines.Height * (glow / 50f)), SpriteEffects.None, 0f);
                             spriteBatch.Draw(buttExit, new Rectangle(650, 700, buttExit.Width, buttExit.Height), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(buttA.Width, buttA.Height), SpriteEffects.None, 0f);
 
                             spriteBatch.End();

@@ -443,7 +443,7 @@ namespace AirPlay
                         }
 
                         // Only these two paddles are pushed apart when they overlap. Each is moved
-                        // by 20 minus its side's health * 2 / ppemitter on each axis where they
+                        // by 20 minus its side's health * 2 / 100 on each axis where they
                         // differ.
                         if (!CollisionHandler.CheckForCollisionXZ(player, computer))
                         {
@@ -457,26 +457,26 @@ namespace AirPlay
                         {
                             if (playerPaddle.Position.Z > computerPaddle.Position.Z)
                             {
-                                playerPaddle.Position.Z += 20 - mCurrentHealth * 2 / ppemitter;
-                                computerPaddle.Position.Z -= 20 - mCurrentHealth1 * 2 / ppemitter;
+                                playerPaddle.Position.Z += 20 - mCurrentHealth * 2 / 100;
+                                computerPaddle.Position.Z -= 20 - mCurrentHealth1 * 2 / 100;
                             }
 
                             if (playerPaddle.Position.Z < computerPaddle.Position.Z)
                             {
-                                playerPaddle.Position.Z -= 20 - mCurrentHealth * 2 / ppemitter;
-                                computerPaddle.Position.Z += 20 - mCurrentHealth1 * 2 / ppemitter;
+                                playerPaddle.Position.Z -= 20 - mCurrentHealth * 2 / 100;
+                                computerPaddle.Position.Z += 20 - mCurrentHealth1 * 2 / 100;
                             }
 
                             if (playerPaddle.Position.X > computerPaddle.Position.X)
                             {
-                                playerPaddle.Position.X += 20 - mCurrentHealth * 2 / ppemitter;
-                                computerPaddle.Position.X -= 20 - mCurrentHealth1 * 2 / ppemitter;
+                                playerPaddle.Position.X += 20 - mCurrentHealth * 2 / 100;
+                                computerPaddle.Position.X -= 20 - mCurrentHealth1 * 2 / 100;
                             }
 
                             if (playerPaddle.Position.X < computerPaddle.Position.X)
                             {
-                                playerPaddle.Position.X -= 20 - mCurrentHealth * 2 / ppemitter;
-                                computerPaddle.Position.X += 20 - mCurrentHealth1 * 2 / ppemitter;
+                                playerPaddle.Position.X -= 20 - mCurrentHealth * 2 / 100;
+                                computerPaddle.Position.X += 20 - mCurrentHealth1 * 2 / 100;
                             }
                         }
                     }
