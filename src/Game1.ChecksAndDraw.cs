@@ -435,14 +435,14 @@ namespace AirPlay
                 }
             }
 
-            float Scale1 = 1;
-            Scale1 = Scale1 + .1f;
+            float particleRotation = 1;
+            particleRotation = particleRotation + .1f;
 
             this.spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
 
             foreach (Particle p in particles)
             {
-                spriteBatch.Draw(particleTexture, p.Position, null, p.Color, Scale1, new Vector2(particleTexture.Width / 2, particleTexture.Height / 2), 1f, SpriteEffects.None, 0f);
+                spriteBatch.Draw(particleTexture, p.Position, null, p.Color, particleRotation, new Vector2(particleTexture.Width / 2, particleTexture.Height / 2), 1f, SpriteEffects.None, 0f);
             }
 
             this.spriteBatch.End();
@@ -477,10 +477,10 @@ namespace AirPlay
             this.Dude2.Position = new Vector3(0f, -110f, 0f);
             this.Dude2.rscale = 15f;
 
-            // Scale2 swings between -1 and 1 over about 6.28 seconds. Dividing a texture size by
+            // sway runs between -1 and 1 over about 6.28 seconds. Dividing a texture size by
             // 50 gives an origin offset of up to 2 percent. For a 500-pixel-wide texture the lines
             // drift by plus or minus 10 pixels.
-            float Scale2 = (float)Math.Sin(totalSeconds) / 1f;
+            float sway = (float)Math.Sin(totalSeconds) / 1f;
             float Scale2b = (float)Math.Cos(totalSeconds);
             switch (mTitleState)
             {
@@ -526,8 +526,8 @@ namespace AirPlay
                     spriteBatch.End();
 
                     spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
-                    spriteBatch.Draw(toplines, new Rectangle(630, 160, toplines.Width, toplines.Height), null, new Color(255, 255, 255, 255), 0f, new Vector2(toplines.Width * (Scale2 / 50f), toplines.Height * (Scale2 / 50f)), SpriteEffects.None, 0f);
-                    spriteBatch.Draw(bottomlines, new Rectangle(100, 450, bottomlines.Width, bottomlines.Height), null, new Color(255, 255, 255, 255), 0f, new Vector2(bottomlines.Width * (Scale2 / 50f), bottomlines.Height * (Scale2 / 50f)), SpriteEffects.None, 0f);
+                    spriteBatch.Draw(toplines, new Rectangle(630, 160, toplines.Width, toplines.Height), null, new Color(255, 255, 255, 255), 0f, new Vector2(toplines.Width * (sway / 50f), toplines.Height * (sway / 50f)), SpriteEffects.None, 0f);
+                    spriteBatch.Draw(bottomlines, new Rectangle(100, 450, bottomlines.Width, bottomlines.Height), null, new Color(255, 255, 255, 255), 0f, new Vector2(bottomlines.Width * (sway / 50f), bottomlines.Height * (sway / 50f)), SpriteEffects.None, 0f);
 
                     spriteBatch.Draw(infobutt, new Rectangle((int)1030, 500, infobutt.Width, infobutt.Height), null, new Color(255, 255, 255, 255), 0f, new Vector2(infobutt.Width, infobutt.Height), SpriteEffects.None, 0f);
                     spriteBatch.Draw(howbutt, new Rectangle((int)1030, 400, howbutt.Width, howbutt.Height), null, new Color(255, 255, 255, 255), 0f, new Vector2(howbutt.Width, howbutt.Height), SpriteEffects.None, 0f);

@@ -621,13 +621,13 @@ namespace AirPlay
                 bScale = gameTime.TotalGameTime.Milliseconds / 500f;
                 bScale = (int)MathHelper.Clamp(bScale, 0, 1);
 
-                // playerGoal and computerGoal share gamerfontT. Each banner shows for 3 seconds,
-                // then clears its flag and resets the timer. If both flags are set, the timer
-                // advances twice per frame.
+                // playerGoal and computerGoal share goalBannerTime. Each banner shows for 3
+                // seconds, then clears its flag and resets the timer. If both flags are set, the
+                // timer advances twice per frame.
                 if (playerGoal)
                 {
-                    gamerfontT += (float)gameTime.ElapsedGameTime.TotalSeconds;
-                    if (gamerfontT <= 3)
+                    goalBannerTime += (float)gameTime.ElapsedGameTime.TotalSeconds;
+                    if (goalBannerTime <= 3)
                     {
                         spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
                         // Project maps the paddle's world position to screen pixels. The text is
@@ -642,14 +642,14 @@ namespace AirPlay
                     else
                     {
                         playerGoal = false;
-                        gamerfontT = 0;
+                        goalBannerTime = 0;
                     }
                 }
 
                 if (computerGoal)
                 {
-                    gamerfontT += (float)gameTime.ElapsedGameTime.TotalSeconds;
-                    if (gamerfontT <= 3)
+                    goalBannerTime += (float)gameTime.ElapsedGameTime.TotalSeconds;
+                    if (goalBannerTime <= 3)
                     {
                         spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
                         Vector3 q = vp.Project(computerPaddle.Position, camera.projection, camera.view, Matrix.Identity);
@@ -661,7 +661,7 @@ namespace AirPlay
                     else
                     {
                         computerGoal = false;
-                        gamerfontT = 0;
+                        goalBannerTime = 0;
                     }
                 }
 
@@ -726,9 +726,9 @@ namespace AirPlay
                             bRotation += (float)(gameTime.ElapsedGameTime.TotalSeconds * 0.02);
                             spriteBatch.Draw(CharBG, new Rectangle(640, 360, 1500, 1500), null, new Color((byte)255, (byte)255, (byte)255, (byte)25), bRotation, new Vector2(CharBG.Width / 2, CharBG.Height / 2), SpriteEffects.None, 0f);
                             double radians = gameTime.TotalGameTime.TotalSeconds;
-                            // glow swings between -1 and 1 with a period of about 6.28 s. Below,
+                            // sway runs between -1 and 1 with a period of about 6.28 s. Below,
                             // it shifts the line sprites' origins by up to 2% of their size.
-                            float glow = (float)Math.Sin(radians) / 1f;
+                            float sway = (float)Math.Sin(radians) / 1f;
                             spriteBatch.DrawString(mTime, string.Format("Paused"), new Vector2(490, 320), Color.Red);
                             bScale = gameTime.TotalGameTime.Milliseconds / 500f;
                             bScale = (int)MathHelper.Clamp(bScale, 0, 1);
@@ -743,8 +743,8 @@ namespace AirPlay
                             spriteBatch.Draw(pushX, new Vector2(1030, 500), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(pushX.Width, pushX.Height), bScale, SpriteEffects.None, 0f);
                             spriteBatch.Draw(hold, new Rectangle(1075, 450, hold.Width, hold.Height), null, new Color((byte)255, (byte)255, (byte)255, (byte)155), 0f, new Vector2(hold.Width, hold.Height), SpriteEffects.None, 0f);
 
-                            spriteBatch.Draw(toplines, new Rectangle(630, 160, toplines.Width, toplines.Height), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(toplines.Width * (glow / 50f), toplines.Height * (glow / 50f)), SpriteEffects.None, 0f);
-                            spriteBatch.Draw(bottomlines, new Rectangle(100, 450, bottomlines.Width, bottomlines.Height), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(bottomlines.Width * (glow / 50f), bottomlines.Height * (glow / 50f)), SpriteEffects.None, 0f);
+                            spriteBatch.Draw(toplines, new Rectangle(630, 160, toplines.Width, toplines.Height), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(toplines.Width * (sway / 50f), toplines.Height * (sway / 50f)), SpriteEffects.None, 0f);
+                            spriteBatch.Draw(bottomlines, new Rectangle(100, 450, bottomlines.Width, bottomlines.Height), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(bottomlines.Width * (sway / 50f), bottomlines.Height * (sway / 50f)), SpriteEffects.None, 0f);
                             spriteBatch.Draw(buttExit, new Rectangle(650, 700, buttExit.Width, buttExit.Height), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(buttA.Width, buttA.Height), SpriteEffects.None, 0f);
 
                             spriteBatch.End();

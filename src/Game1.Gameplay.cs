@@ -215,11 +215,11 @@ namespace AirPlay
             CollisionStates collisionState = CollisionStates.None;
 
             // Gets Build of the playing field
-            float halfLengh = hockeyTable.Width / 2 - puck.Radius;
-            float halfWidth = hockeyTable.Depth / 2 - puck.Radius;
+            float maxX = hockeyTable.Width / 2 - puck.Radius;
+            float maxZ = hockeyTable.Depth / 2 - puck.Radius;
 
-            float minLengh = -halfLengh;
-            float minWidth = -halfWidth;
+            float minX = -maxX;
+            float minZ = -maxZ;
 
             Vector3 position = roPuck.Position;
             // Shared cooldown timer for hit sounds. Any paddle hit resets it without playing
@@ -371,7 +371,7 @@ namespace AirPlay
             {
                 // If the puck has hit the hockey rink's walls, set a new velocity 
                 //   and send new sounds to the speakers.
-                if (position.X < minLengh || position.X > halfLengh)
+                if (position.X < minX || position.X > maxX)
                 {
                     collisionState |= CollisionStates.Wall;
                     // Only the velocity is mirrored and the position is not pulled back inside. A
@@ -389,7 +389,7 @@ namespace AirPlay
                     particlecreate();
                 }
 
-                if (position.Z < minWidth || position.Z > halfWidth)
+                if (position.Z < minZ || position.Z > maxZ)
                 {
                     collisionState |= CollisionStates.Wall;
                     puck.Velocity.Z = -puck.Velocity.Z;

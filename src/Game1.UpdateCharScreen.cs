@@ -35,8 +35,8 @@ namespace AirPlay
                 for (int i = 0; i < 4; i++)
                 {
                     PlayerIndex player = (PlayerIndex)i;
-                    GamePadState padone = GamePad.GetState(player);
-                    if (padone.IsButtonDown(Buttons.Start))
+                    GamePadState pad = GamePad.GetState(player);
+                    if (pad.IsButtonDown(Buttons.Start))
                     {
                         CurrentPlayer = player;
                         selectionp1 = true;
@@ -50,11 +50,11 @@ namespace AirPlay
                     for (int i = 0; i < 4; i++)
                     {
                         PlayerIndex player = (PlayerIndex)i;
-                        GamePadState padone = GamePad.GetState(player);
+                        GamePadState pad = GamePad.GetState(player);
                         // Excluding CurrentPlayer keeps the first side's pad from also taking the
                         // second slot. This holds even on the frame it joined, because the loop
                         // above runs first.
-                        if (padone.IsButtonDown(Buttons.Start) && player != CurrentPlayer)
+                        if (pad.IsButtonDown(Buttons.Start) && player != CurrentPlayer)
                         {
                             CurrentPlayer1 = player;
                             selectioncom = true;

@@ -464,7 +464,7 @@ namespace AirPlay
         byte gammaOpacity;
         byte dogOpacity;
         float Opac;
-        float gamerfontT;
+        float goalBannerTime;
 
         #region TIP
         SpriteBatch mBatch;

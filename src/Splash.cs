@@ -36,8 +36,8 @@ namespace AirPlay
         /// </summary>
         float logoFadeSpeed = 300.0f;
         float logoFadeValue;
-        float unm_pause_time = 2.5f;
-        float agl_pause_time = 61.5f;
+        float long_pause_time = 2.5f;
+        float intro_pause_time = 61.5f;
         float brief_pause_time = 1.0f;
 
         Vector2 viewPortCenter;
@@ -49,7 +49,7 @@ namespace AirPlay
         /// Y position of the intro texture in pixels. It drops by 0.4 on each Update call and is
         /// not scaled by elapsed time.
         /// </summary>
-        float uptime = 1000f;
+        float introY = 1000f;
 
       
         public Boolean introend = false;
@@ -79,7 +79,7 @@ namespace AirPlay
 
         public void Update(GameTime gameTime)
         {
-            uptime = uptime - 0.4f;
+            introY = introY - 0.4f;
             float Delta = (float)gameTime.ElapsedGameTime.TotalSeconds;
 
             
@@ -104,7 +104,7 @@ namespace AirPlay
                         }
                         else
                         {
-                            hold_time = unm_pause_time;
+                            hold_time = long_pause_time;
                         }
                         stage++;
                         // Returning here lets the new stage begin on the next frame.
@@ -128,7 +128,7 @@ namespace AirPlay
                     if ((screen == 1) && (stage == 1))
                     {
                         // Screen 1 stage 2 holds for 61.5 s while the intro scrolls.
-                        hold_time = agl_pause_time;
+                        hold_time = intro_pause_time;
                     }
                     stage++;
                     return;
@@ -156,7 +156,7 @@ namespace AirPlay
 
             spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
             // Position and origin are both viewPortCenter, so the texture's top-left lands at the
-            // screen's top-left. For Said, it lands at (650, uptime) minus viewPortCenter.
+            // screen's top-left. For Said, it lands at (650, introY) minus viewPortCenter.
             if (screen == 0 && stage < 2)
             {
                 // Draw the logo, centered on the viewport, with a fade
@@ -182,7 +182,7 @@ namespace AirPlay
             else if (screen == 1 && stage < 2)
             {
                 // Draw the intro
-                spriteBatch.Draw(Said, new Vector2(650,uptime), null, FadeColor(Color.White, logoFadeValue), 0.0f, viewPortCenter, 1.0f, SpriteEffects.None, 0.0f);
+                spriteBatch.Draw(Said, new Vector2(650,introY), null, FadeColor(Color.White, logoFadeValue), 0.0f, viewPortCenter, 1.0f, SpriteEffects.None, 0.0f);
             
             }
 
@@ -190,12 +190,12 @@ namespace AirPlay
             {
                 //Intro scene over
                 introend = true;
-                spriteBatch.Draw(Said, new Vector2(650, uptime), null, FadeColor(Color.White, logoFadeValue), 0.0f, viewPortCenter, 1.0f, SpriteEffects.None, 0.0f);
+                spriteBatch.Draw(Said, new Vector2(650, introY), null, FadeColor(Color.White, logoFadeValue), 0.0f, viewPortCenter, 1.0f, SpriteEffects.None, 0.0f);
 
             }
             else 
             {
-                spriteBatch.Draw(Said, new Vector2(650, uptime), null, FadeColor(Color.White, logoFadeValue), 0.0f, viewPortCenter, 1.0f, SpriteEffects.None, 0.0f);
+                spriteBatch.Draw(Said, new Vector2(650, introY), null, FadeColor(Color.White, logoFadeValue), 0.0f, viewPortCenter, 1.0f, SpriteEffects.None, 0.0f);
                 // This branch covers screen 2 and beyond, so Splashend is set on the first frame
                 // of screen 2, before its fade-in ends.
                 Splashend= true;
