@@ -448,7 +448,6 @@ namespace AirPlay
             this.spriteBatch.End();
 
             double totalSeconds = gameTime.TotalGameTime.TotalSeconds;
-            Math.Sin(totalSeconds);
             // SpriteBatch.Begin turns off depth testing, turns on alpha blending and clamps
             // texture addressing. These states are set back before the 3D models draw, or the
             // models would sort and texture wrongly after the sprites.
@@ -481,7 +480,6 @@ namespace AirPlay
             // 50 gives an origin offset of up to 2 percent. For a 500-pixel-wide texture the lines
             // drift by plus or minus 10 pixels.
             float sway = (float)Math.Sin(totalSeconds) / 1f;
-            float Scale2b = (float)Math.Cos(totalSeconds);
             switch (mTitleState)
             {
                 case TitleState.Runtitle:

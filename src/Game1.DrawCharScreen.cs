@@ -27,10 +27,6 @@ namespace AirPlay
 
         private void DrawCharScreen(GameTime gameTime)
         {
-            //Scaling of Image
-            int widthCD = graphics.GraphicsDevice.Viewport.Width;
-            int heightCD = (graphics.GraphicsDevice.Viewport.Height);
-
             Viewport viewport = graphics.GraphicsDevice.Viewport;
             // The viewport kept here is assigned back at the end of the method, so the screen
             // leaves the device viewport as it found it.
@@ -131,7 +127,6 @@ namespace AirPlay
                 // returns the stored instance instead of reading the file again. Both player
                 // paddle objects get the same Model instance.
                 Model testModel = content.Load<Model>(@"Content\Models\airmoo");
-                Model testModel1 = content.Load<Model>(@"Content\Models\airmoo");
                 playerPaddle.Initialize(testModel);
                 playerPaddle1.Initialize(testModel);
                 spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
@@ -146,7 +141,6 @@ namespace AirPlay
             {
                 Model testModel = content.Load<Model>(@"Content\Models\airLadyT");
                 playerPaddle.Initialize(testModel);
-                Model testModel1 = content.Load<Model>(@"Content\Models\airLadyT");
                 playerPaddle1.Initialize(testModel);
                 spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
 
@@ -159,7 +153,6 @@ namespace AirPlay
             {
                 Model testModel = content.Load<Model>(@"Content\Models\airfivea");
                 playerPaddle.Initialize(testModel);
-                Model testModel1 = content.Load<Model>(@"Content\Models\airfivea");
                 playerPaddle1.Initialize(testModel);
                 spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
 
@@ -171,7 +164,6 @@ namespace AirPlay
             {
                 Model testModel = content.Load<Model>(@"Content\Models\aireleven");
                 playerPaddle.Initialize(testModel);
-                Model testModel1 = content.Load<Model>(@"Content\Models\aireleven");
                 playerPaddle1.Initialize(testModel);
                 spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
 
@@ -183,7 +175,6 @@ namespace AirPlay
             {
                 Model testModel = content.Load<Model>(@"Content\Models\airhip");
                 playerPaddle.Initialize(testModel);
-                Model testModel1 = content.Load<Model>(@"Content\Models\airhip");
                 playerPaddle1.Initialize(testModel);
                 spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
 
@@ -195,7 +186,6 @@ namespace AirPlay
             {
                 Model testModel = content.Load<Model>(@"Content\Models\airfour");
                 playerPaddle.Initialize(testModel);
-                Model testModel1 = content.Load<Model>(@"Content\Models\airfour");
                 playerPaddle1.Initialize(testModel);
                 spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
 
@@ -208,7 +198,6 @@ namespace AirPlay
             {
                 Model testModel = content.Load<Model>(@"Content\Models\airone");
                 playerPaddle.Initialize(testModel);
-                Model testModel1 = content.Load<Model>(@"Content\Models\airone");
                 playerPaddle1.Initialize(testModel);
                 spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
 
@@ -220,7 +209,6 @@ namespace AirPlay
             {
                 Model testModel = content.Load<Model>(@"Content\Models\airthree");
                 playerPaddle.Initialize(testModel);
-                Model testModel1 = content.Load<Model>(@"Content\Models\airthree");
                 playerPaddle1.Initialize(testModel);
                 spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
 
@@ -232,7 +220,6 @@ namespace AirPlay
             {
                 Model testModel = content.Load<Model>(@"Content\Models\airtwelve");
                 playerPaddle.Initialize(testModel);
-                Model testModel1 = content.Load<Model>(@"Content\Models\airtwelve");
                 playerPaddle1.Initialize(testModel);
 
                 spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
@@ -247,7 +234,6 @@ namespace AirPlay
             {
                 Model testModel = content.Load<Model>(@"Content\Models\airtwoc");
                 playerPaddle.Initialize(testModel);
-                Model testModel1 = content.Load<Model>(@"Content\Models\airtwoc");
                 playerPaddle1.Initialize(testModel);
 
                 spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
@@ -261,7 +247,6 @@ namespace AirPlay
             {
                 Model testModel = content.Load<Model>(@"Content\Models\airten");
                 playerPaddle.Initialize(testModel);
-                Model testModel1 = content.Load<Model>(@"Content\Models\airten");
                 playerPaddle1.Initialize(testModel);
 
                 spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
@@ -275,7 +260,6 @@ namespace AirPlay
             {
                 Model testModel = content.Load<Model>(@"Content\Models\airsixa");
                 playerPaddle.Initialize(testModel);
-                Model testModel1 = content.Load<Model>(@"Content\Models\airsixa");
                 playerPaddle1.Initialize(testModel);
 
                 spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
@@ -289,7 +273,6 @@ namespace AirPlay
             {
                 Model testModel = content.Load<Model>(@"Content\Models\airsevena");
                 playerPaddle.Initialize(testModel);
-                Model testModel1 = content.Load<Model>(@"Content\Models\airsevena");
                 playerPaddle1.Initialize(testModel);
 
                 spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
@@ -303,7 +286,6 @@ namespace AirPlay
             {
                 Model testModel = content.Load<Model>(@"Content\Models\airnine");
                 playerPaddle.Initialize(testModel);
-                Model testModel1 = content.Load<Model>(@"Content\Models\airnine");
                 playerPaddle1.Initialize(testModel);
 
                 spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
@@ -323,7 +305,6 @@ namespace AirPlay
                 computerSelect = 0; //Set the comp to default character when in trial
                 Model testModel = content.Load<Model>(@"Content\Models\airmoo");
                 computerPaddle.Initialize(testModel);
-                Model testModel1 = content.Load<Model>(@"Content\Models\airmoo");
                 computerPaddle1.Initialize(testModel);
 
                 comselected = true;
@@ -444,7 +425,6 @@ namespace AirPlay
                         {
                             Model testModel = content.Load<Model>(@"Content\Models\airmoo");
                             computerPaddle.Initialize(testModel);
-                            Model testModel1 = content.Load<Model>(@"Content\Models\airmoo");
                             computerPaddle1.Initialize(testModel);
                         }
                         else
@@ -459,7 +439,6 @@ namespace AirPlay
                         {
                             Model testModel = content.Load<Model>(@"Content\Models\airLadyT");
                             computerPaddle.Initialize(testModel);
-                            Model testModel1 = content.Load<Model>(@"Content\Models\airLadyT");
                             computerPaddle1.Initialize(testModel);
                         }
                         else
@@ -474,7 +453,6 @@ namespace AirPlay
                         {
                             Model testModel = content.Load<Model>(@"Content\Models\airfivea");
                             computerPaddle.Initialize(testModel);
-                            Model testModel1 = content.Load<Model>(@"Content\Models\airfivea");
                             computerPaddle1.Initialize(testModel);
                         }
                         else
@@ -489,7 +467,6 @@ namespace AirPlay
                         {
                             Model testModel = content.Load<Model>(@"Content\Models\aireleven");
                             computerPaddle.Initialize(testModel);
-                            Model testModel1 = content.Load<Model>(@"Content\Models\aireleven");
                             computerPaddle1.Initialize(testModel);
                         }
                         else
@@ -504,7 +481,6 @@ namespace AirPlay
                         {
                             Model testModel = content.Load<Model>(@"Content\Models\airhip");
                             computerPaddle.Initialize(testModel);
-                            Model testModel1 = content.Load<Model>(@"Content\Models\airhip");
                             computerPaddle1.Initialize(testModel);
                         }
                         else
@@ -520,7 +496,6 @@ namespace AirPlay
                         {
                             Model testModel = content.Load<Model>(@"Content\Models\airfour");
                             computerPaddle.Initialize(testModel);
-                            Model testModel1 = content.Load<Model>(@"Content\Models\airfour");
                             computerPaddle1.Initialize(testModel);
                         }
                         else
@@ -535,7 +510,6 @@ namespace AirPlay
                         {
                             Model testModel = content.Load<Model>(@"Content\Models\airone");
                             computerPaddle.Initialize(testModel);
-                            Model testModel1 = content.Load<Model>(@"Content\Models\airone");
                             computerPaddle1.Initialize(testModel);
                         }
                         else
@@ -551,7 +525,6 @@ namespace AirPlay
                         {
                             Model testModel = content.Load<Model>(@"Content\Models\airthree");
                             computerPaddle.Initialize(testModel);
-                            Model testModel1 = content.Load<Model>(@"Content\Models\airthree");
                             computerPaddle1.Initialize(testModel);
                         }
                         else
@@ -567,7 +540,6 @@ namespace AirPlay
                         {
                             Model testModel = content.Load<Model>(@"Content\Models\airtwelve");
                             computerPaddle.Initialize(testModel);
-                            Model testModel1 = content.Load<Model>(@"Content\Models\airtwelve");
                             computerPaddle1.Initialize(testModel);
                         }
                         else
@@ -583,7 +555,6 @@ namespace AirPlay
                         {
                             Model testModel = content.Load<Model>(@"Content\Models\airtwoc");
                             computerPaddle.Initialize(testModel);
-                            Model testModel1 = content.Load<Model>(@"Content\Models\airtwoc");
                             computerPaddle1.Initialize(testModel);
                         }
                         else
@@ -599,7 +570,6 @@ namespace AirPlay
                         {
                             Model testModel = content.Load<Model>(@"Content\Models\airten");
                             computerPaddle.Initialize(testModel);
-                            Model testModel1 = content.Load<Model>(@"Content\Models\airten");
                             computerPaddle1.Initialize(testModel);
                         }
                         else
@@ -615,7 +585,6 @@ namespace AirPlay
                         {
                             Model testModel = content.Load<Model>(@"Content\Models\airsixa");
                             computerPaddle.Initialize(testModel);
-                            Model testModel1 = content.Load<Model>(@"Content\Models\airsixa");
                             computerPaddle1.Initialize(testModel);
                         }
                         else
@@ -631,7 +600,6 @@ namespace AirPlay
                         {
                             Model testModel = content.Load<Model>(@"Content\Models\airsevena");
                             computerPaddle.Initialize(testModel);
-                            Model testModel1 = content.Load<Model>(@"Content\Models\airsevena");
                             computerPaddle1.Initialize(testModel);
                         }
                         else
@@ -647,7 +615,6 @@ namespace AirPlay
                         {
                             Model testModel = content.Load<Model>(@"Content\Models\airnine");
                             computerPaddle.Initialize(testModel);
-                            Model testModel1 = content.Load<Model>(@"Content\Models\airnine");
                             computerPaddle1.Initialize(testModel);
                         }
                         else
@@ -672,7 +639,6 @@ namespace AirPlay
                     {
                         Model testModel = content.Load<Model>(@"Content\Models\airmoo");
                         computerPaddle.Initialize(testModel);
-                        Model testModel1 = content.Load<Model>(@"Content\Models\airmoo");
                         computerPaddle1.Initialize(testModel);
                     }
                     else
@@ -688,7 +654,6 @@ namespace AirPlay
                     {
                         Model testModel = content.Load<Model>(@"Content\Models\airLadyT");
                         computerPaddle.Initialize(testModel);
-                        Model testModel1 = content.Load<Model>(@"Content\Models\airLadyT");
                         computerPaddle1.Initialize(testModel);
                     }
                     else
@@ -705,7 +670,6 @@ namespace AirPlay
                     {
                         Model testModel = content.Load<Model>(@"Content\Models\airfivea");
                         computerPaddle.Initialize(testModel);
-                        Model testModel1 = content.Load<Model>(@"Content\Models\airfivea");
                         computerPaddle1.Initialize(testModel);
                     }
                     else
@@ -721,7 +685,6 @@ namespace AirPlay
                     {
                         Model testModel = content.Load<Model>(@"Content\Models\aireleven");
                         computerPaddle.Initialize(testModel);
-                        Model testModel1 = content.Load<Model>(@"Content\Models\aireleven");
                         computerPaddle1.Initialize(testModel);
                     }
                     else
@@ -737,7 +700,6 @@ namespace AirPlay
                     {
                         Model testModel = content.Load<Model>(@"Content\Models\airhip");
                         computerPaddle.Initialize(testModel);
-                        Model testModel1 = content.Load<Model>(@"Content\Models\airhip");
                         computerPaddle1.Initialize(testModel);
                     }
                     else
@@ -753,7 +715,6 @@ namespace AirPlay
                     {
                         Model testModel = content.Load<Model>(@"Content\Models\airfour");
                         computerPaddle.Initialize(testModel);
-                        Model testModel1 = content.Load<Model>(@"Content\Models\airfour");
                         computerPaddle1.Initialize(testModel);
                     }
                     else
@@ -769,7 +730,6 @@ namespace AirPlay
                     {
                         Model testModel = content.Load<Model>(@"Content\Models\airone");
                         computerPaddle.Initialize(testModel);
-                        Model testModel1 = content.Load<Model>(@"Content\Models\airone");
                         computerPaddle1.Initialize(testModel);
                     }
                     else
@@ -785,7 +745,6 @@ namespace AirPlay
                     {
                         Model testModel = content.Load<Model>(@"Content\Models\airthree");
                         computerPaddle.Initialize(testModel);
-                        Model testModel1 = content.Load<Model>(@"Content\Models\airthree");
                         computerPaddle1.Initialize(testModel);
                     }
                     else
@@ -801,7 +760,6 @@ namespace AirPlay
                     {
                         Model testModel = content.Load<Model>(@"Content\Models\airtwelve");
                         computerPaddle.Initialize(testModel);
-                        Model testModel1 = content.Load<Model>(@"Content\Models\airtwelve");
                         computerPaddle1.Initialize(testModel);
                     }
                     else
@@ -817,7 +775,6 @@ namespace AirPlay
                     {
                         Model testModel = content.Load<Model>(@"Content\Models\airtwoc");
                         computerPaddle.Initialize(testModel);
-                        Model testModel1 = content.Load<Model>(@"Content\Models\airtwoc");
                         computerPaddle1.Initialize(testModel);
                     }
                     else
@@ -833,7 +790,6 @@ namespace AirPlay
                     {
                         Model testModel = content.Load<Model>(@"Content\Models\airten");
                         computerPaddle.Initialize(testModel);
-                        Model testModel1 = content.Load<Model>(@"Content\Models\airten");
                         computerPaddle1.Initialize(testModel);
                     }
                     else
@@ -849,7 +805,6 @@ namespace AirPlay
                     {
                         Model testModel = content.Load<Model>(@"Content\Models\airsixa");
                         computerPaddle.Initialize(testModel);
-                        Model testModel1 = content.Load<Model>(@"Content\Models\airsixa");
                         computerPaddle1.Initialize(testModel);
                     }
                     else
@@ -865,7 +820,6 @@ namespace AirPlay
                     {
                         Model testModel = content.Load<Model>(@"Content\Models\airsevena");
                         computerPaddle.Initialize(testModel);
-                        Model testModel1 = content.Load<Model>(@"Content\Models\airsevena");
                         computerPaddle1.Initialize(testModel);
                     }
                     else
@@ -881,7 +835,6 @@ namespace AirPlay
                     {
                         Model testModel = content.Load<Model>(@"Content\Models\airnine");
                         computerPaddle.Initialize(testModel);
-                        Model testModel1 = content.Load<Model>(@"Content\Models\airnine");
                         computerPaddle1.Initialize(testModel);
                     }
                     else
@@ -1237,8 +1190,7 @@ namespace AirPlay
 
                 // These replace the table model and the skybox texture held in fields. Nothing on
                 // this screen puts the earlier ones back.
-                Model skybox = content.Load<Model>(@"Content\Scene\Space");
-                hockeyTable.Initialize(skybox);
+                hockeyTable.Initialize(content.Load<Model>(@"Content\Scene\Space"));
                 hockeyTable.rscale = 1f;
                 SkyboxTexture = content.Load<TextureCube>(@"Content\Skybox\Colors");
             }

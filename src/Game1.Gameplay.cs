@@ -22,42 +22,30 @@ namespace AirPlay
             splash_screen.LoadGraphicsContent(this.graphics, this.content);
             particletexture = content.Load<Texture2D>("Content\\Images\\multicolored");
             
-            // Load the ship model, and set its color
-            Model shipModel = content.Load<Model>("Content\\Models\\airhip");
-            Dude.Initialize(shipModel);
+            // Load the title screen's figures, the ring and the two logos
+            Dude.Initialize(content.Load<Model>("Content\\Models\\airhip"));
             
-            Model shipModel1 = content.Load<Model>("Content\\Models\\airladyT");
-            Dude1.Initialize(shipModel1);
+            Dude1.Initialize(content.Load<Model>("Content\\Models\\airladyT"));
 
-            Model shipModel2 = content.Load<Model>("Content\\Models\\puck");
-            Dude2.Initialize(shipModel2);
+            Dude2.Initialize(content.Load<Model>("Content\\Models\\puck"));
 
-            Model shipModel3 = content.Load<Model>("Content\\Models\\rings");
-            Ring.Initialize(shipModel3);
+            Ring.Initialize(content.Load<Model>("Content\\Models\\rings"));
 
-            Model shipModel4 = content.Load<Model>("Content\\Models\\LogoGo");
-            LogoGo.Initialize(shipModel4);
+            LogoGo.Initialize(content.Load<Model>("Content\\Models\\LogoGo"));
 
-            Model shipModel5 = content.Load<Model>("Content\\Models\\Logo");
-            Logo.Initialize(shipModel5);
+            Logo.Initialize(content.Load<Model>("Content\\Models\\Logo"));
 
             // Load the hockey table and apply effect and textures to it
             howto = content.Load<Texture2D>("Content\\Images\\howto");
             gamePad = content.Load<Texture2D>("Content\\Images\\GamePad");
-            Model tableModel = content.Load<Model>("Content\\Scene\\Stadium");
-            hockeyTable.Initialize(tableModel);
-           Model puckModel = content.Load<Model>("Content\\Models\\puck");
-            puck.Initialize(puckModel);
+            hockeyTable.Initialize(content.Load<Model>("Content\\Scene\\Stadium"));
+           puck.Initialize(content.Load<Model>("Content\\Models\\puck"));
            // ContentManager caches by asset name, so all four paddles get the same Model instance.
            // The puck and Dude2 share one too.
-           Model paddleModel = content.Load<Model>("Content\\Models\\paddle");
-            playerPaddle.Initialize(paddleModel);
-           Model paddleModel2 = content.Load<Model>("Content\\Models\\paddle");
-            computerPaddle.Initialize(paddleModel2);
-           Model paddleModelN = content.Load<Model>("Content\\Models\\paddle");
-            playerPaddle1.Initialize(paddleModelN);
-           Model paddleModel2N = content.Load<Model>("Content\\Models\\paddle");
-            computerPaddle1.Initialize(paddleModel2N);
+           playerPaddle.Initialize(content.Load<Model>("Content\\Models\\paddle"));
+           computerPaddle.Initialize(content.Load<Model>("Content\\Models\\paddle"));
+           playerPaddle1.Initialize(content.Load<Model>("Content\\Models\\paddle"));
+           computerPaddle1.Initialize(content.Load<Model>("Content\\Models\\paddle"));
             intro = content.Load<SoundEffect>("Content\\Sound\\Intro");
             mTime = content.Load<SpriteFont>("Content\\myTime");
             trigamma = content.Load<SoundEffect>("Content\\Sound\\Trigamma");
@@ -172,7 +160,6 @@ namespace AirPlay
 
             // First, figure out if the puck is near the top or bottom goal
             float topPlayingArea = hockeyTable.Depth / 2 - puck.Radius;
-            float goalStartSide = hockeyTable.GoalRadius;
             int goalIndex;
             // goalIndex 0 is the post pair at positive Z, and 1 is the pair at negative Z.
             if (puckPosition.Z > topPlayingArea)
@@ -885,7 +872,6 @@ namespace AirPlay
                             else
                                 followPosition1 = computerHomePosition1;
 
-                float radius1 = computerPaddle1.Radius;
                 // These bounds are fixed numbers, not derived from the table size like
                 // computerPaddle's.
                 float rightPlayingArea1 = 150f;

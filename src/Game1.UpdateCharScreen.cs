@@ -541,50 +541,43 @@ namespace AirPlay
                     if (sceneSelect == 8 || sceneSelect == 11)
                     
                     {
-                        Model Title = content.Load<Model>(@"Content\Scene\Castle");
-                        hockeyTable.Initialize(Title);
+                        hockeyTable.Initialize(content.Load<Model>(@"Content\Scene\Castle"));
                         hockeyTable.rscale = 1;
                         SkyboxTexture = content.Load<TextureCube>(@"Content\Skybox\Castle");
                     }
                     if (sceneSelect == 4 || sceneSelect == 10)
                     {
-                        Model Title = content.Load<Model>(@"Content\Scene\City");
-                        hockeyTable.Initialize(Title);
+                        hockeyTable.Initialize(content.Load<Model>(@"Content\Scene\City"));
                         hockeyTable.rscale = 1;
                         SkyboxTexture = content.Load<TextureCube>(@"Content\Skybox\Space1024");
                     }
                     if (sceneSelect == 5 || sceneSelect == 3)
                     {
-                        Model Title = content.Load<Model>(@"Content\Scene\snow");
-                        hockeyTable.Initialize(Title);
+                        hockeyTable.Initialize(content.Load<Model>(@"Content\Scene\snow"));
                         hockeyTable.rscale = 1;
                         SkyboxTexture = content.Load<TextureCube>(@"Content\Skybox\Beach");
                     }
                     if (sceneSelect == 1 || sceneSelect == 13)
                     {
-                        Model Title = content.Load<Model>(@"Content\Scene\japan");
-                        hockeyTable.Initialize(Title);
+                        hockeyTable.Initialize(content.Load<Model>(@"Content\Scene\japan"));
                         hockeyTable.rscale = 1;
                         SkyboxTexture = content.Load<TextureCube>(@"Content\Skybox\Castle");
                     }
                     if (sceneSelect == 6 || sceneSelect == 12)
                     {
-                        Model Title = content.Load<Model>(@"Content\Scene\Stadium");
-                        hockeyTable.Initialize(Title);
+                        hockeyTable.Initialize(content.Load<Model>(@"Content\Scene\Stadium"));
                         hockeyTable.rscale = 1;
                         SkyboxTexture = content.Load<TextureCube>(@"Content\Skybox\Beach");
                     }
                     if (sceneSelect == 0 || sceneSelect == 9)
                     {
-                        Model Title = content.Load<Model>(@"Content\Scene\Mountain");
-                        hockeyTable.Initialize(Title);
+                        hockeyTable.Initialize(content.Load<Model>(@"Content\Scene\Mountain"));
                         hockeyTable.rscale = 1;
                         SkyboxTexture = content.Load<TextureCube>(@"Content\Skybox\Clouds1024");
                     }
                     if (sceneSelect == 2 || sceneSelect == 7)
                     {
-                        Model Title = content.Load<Model>(@"Content\Scene\Vasa");
-                        hockeyTable.Initialize(Title);
+                        hockeyTable.Initialize(content.Load<Model>(@"Content\Scene\Vasa"));
                         hockeyTable.rscale = 1;
                         SkyboxTexture = content.Load<TextureCube>(@"Content\Skybox\OldPirate");
                     }

@@ -193,10 +193,9 @@ namespace AirPlay
                     camera.CameraRotation = 190;
                     camera.CameraDistance = 180;
 
-                    TimeSpan elaspedTime = gameTime.TotalGameTime;
                     // Halving the time gives the cosine a period of 4π, about 12.6 seconds. The
                     // offset stays within ±5 degrees, so the arc sways between -20 and -10.
-                    double timeInSeconds = elaspedTime.TotalSeconds/2;
+                    double timeInSeconds = gameTime.TotalGameTime.TotalSeconds/2;
                     float heightOffset = (float)Math.Cos(timeInSeconds) * 5f;
                     // Order matters: move to the logo position, yaw, then pitch with the sway. The
                     // result is viewed from 180 units down -Z, looking at the origin.
