@@ -501,7 +501,7 @@ namespace AirPlay
                         // Milliseconds runs 0 to 999, and divided by 500 gives 0 to about 2.
                         // Clamping and truncating leave 0 for the first 500 ms of each second and
                         // 1 for the rest, so the prompt blinks once per second.
-                        bScale = (float)(gameTime.TotalGameTime.Milliseconds) / 500f;
+                        bScale = gameTime.TotalGameTime.Milliseconds / 500f;
                         bScale = (int)MathHelper.Clamp(bScale, 0f, 1f);
 
                         spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
@@ -516,19 +516,19 @@ namespace AirPlay
 
                     // The same blink with a divisor of 250: hidden for the first 250 ms of each
                     // second, shown for the remaining 750 ms.
-                    bScale = (float)(gameTime.TotalGameTime.Milliseconds) / 250f;
+                    bScale = gameTime.TotalGameTime.Milliseconds / 250f;
                     bScale = (int)MathHelper.Clamp(bScale, 0f, 1f);
 
                     spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
-                    spriteBatch.Draw(this.wall, new Rectangle(0, 180, 1280, 400), new Rectangle?(new Rectangle(0, 0, wall.Width, wall.Height)), Color.White);
+                    spriteBatch.Draw(this.wall, new Rectangle(0, 180, 1280, 400), new Rectangle(0, 0, wall.Width, wall.Height), Color.White);
                     spriteBatch.End();
 
                     spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
                     spriteBatch.Draw(toplines, new Rectangle(630, 160, toplines.Width, toplines.Height), null, new Color(255, 255, 255, 255), 0f, new Vector2(toplines.Width * (sway / 50f), toplines.Height * (sway / 50f)), SpriteEffects.None, 0f);
                     spriteBatch.Draw(bottomlines, new Rectangle(100, 450, bottomlines.Width, bottomlines.Height), null, new Color(255, 255, 255, 255), 0f, new Vector2(bottomlines.Width * (sway / 50f), bottomlines.Height * (sway / 50f)), SpriteEffects.None, 0f);
 
-                    spriteBatch.Draw(infobutt, new Rectangle((int)1030, 500, infobutt.Width, infobutt.Height), null, new Color(255, 255, 255, 255), 0f, new Vector2(infobutt.Width, infobutt.Height), SpriteEffects.None, 0f);
-                    spriteBatch.Draw(howbutt, new Rectangle((int)1030, 400, howbutt.Width, howbutt.Height), null, new Color(255, 255, 255, 255), 0f, new Vector2(howbutt.Width, howbutt.Height), SpriteEffects.None, 0f);
+                    spriteBatch.Draw(infobutt, new Rectangle(1030, 500, infobutt.Width, infobutt.Height), null, new Color(255, 255, 255, 255), 0f, new Vector2(infobutt.Width, infobutt.Height), SpriteEffects.None, 0f);
+                    spriteBatch.Draw(howbutt, new Rectangle(1030, 400, howbutt.Width, howbutt.Height), null, new Color(255, 255, 255, 255), 0f, new Vector2(howbutt.Width, howbutt.Height), SpriteEffects.None, 0f);
                     spriteBatch.Draw(pushY, new Vector2(1030f, 400f), null, new Color(255, 255, 255, 255), 0f, new Vector2(pushY.Width, pushY.Height), bScale, SpriteEffects.None, 0f);
                     spriteBatch.Draw(pushX, new Vector2(1030f, 500f), null, new Color(255, 255, 255, 255), 0f, new Vector2(pushX.Width, pushX.Height), bScale, SpriteEffects.None, 0f);
                     spriteBatch.Draw(hold, new Rectangle(1075, 450, hold.Width, hold.Height), null, new Color(255, 255, 255, 155), 0f, new Vector2(hold.Width, hold.Height), SpriteEffects.None, 0f);
@@ -561,34 +561,34 @@ namespace AirPlay
                                 {
 
                                     Vector2 partLoc = new Vector2(part[i].xyorg.X + part[i].xyoffset.X, part[i].xyorg.Y + part[i].xyoffset.Y);
-                                    if ((int)part[i].clr == 0)
+                                    if (part[i].clr == 0)
                                     {
-                                        spriteBatch.Draw(particletexture, partLoc, null, new Color(150, 75, 50, 255), part[i].rot, Vector2.Zero, (float)part[i].size, SpriteEffects.None, 0);
+                                        spriteBatch.Draw(particletexture, partLoc, null, new Color(150, 75, 50, 255), part[i].rot, Vector2.Zero, part[i].size, SpriteEffects.None, 0);
                                     }
-                                    if ((int)part[i].clr == 1)
+                                    if (part[i].clr == 1)
                                     {
-                                        spriteBatch.Draw(particletexture, partLoc, null, new Color(20, 150, 150, 255), part[i].rot, Vector2.Zero, (float)part[i].size, SpriteEffects.None, 0);
+                                        spriteBatch.Draw(particletexture, partLoc, null, new Color(20, 150, 150, 255), part[i].rot, Vector2.Zero, part[i].size, SpriteEffects.None, 0);
                                     }
-                                    if ((int)part[i].clr == 2)
+                                    if (part[i].clr == 2)
                                     {
-                                        spriteBatch.Draw(particletexture, partLoc, null, new Color(0, 255, 0, 255), part[i].rot, Vector2.Zero, (float)part[i].size, SpriteEffects.None, 0);
+                                        spriteBatch.Draw(particletexture, partLoc, null, new Color(0, 255, 0, 255), part[i].rot, Vector2.Zero, part[i].size, SpriteEffects.None, 0);
                                     }
-                                    if ((int)part[i].clr == 3)
+                                    if (part[i].clr == 3)
                                     {
-                                        spriteBatch.Draw(particletexture, partLoc, null, new Color(200, 200, 200, 255), part[i].rot, Vector2.Zero, (float)part[i].size, SpriteEffects.None, 0);
+                                        spriteBatch.Draw(particletexture, partLoc, null, new Color(200, 200, 200, 255), part[i].rot, Vector2.Zero, part[i].size, SpriteEffects.None, 0);
                                     }
-                                    if ((int)part[i].clr == 4)
+                                    if (part[i].clr == 4)
                                     {
-                                        spriteBatch.Draw(particletexture, partLoc, null, new Color(200, 100, 200, 255), part[i].rot, Vector2.Zero, (float)part[i].size, SpriteEffects.None, 0);
+                                        spriteBatch.Draw(particletexture, partLoc, null, new Color(200, 100, 200, 255), part[i].rot, Vector2.Zero, part[i].size, SpriteEffects.None, 0);
                                     }
                                 }
                                 if (part[i].type == 2)
                                 {
-                                    spriteBatch.Draw(particletexture, new Vector2(part[i].xyorg.X + part[i].xyoffset.X, part[i].xyorg.Y + part[i].xyoffset.Y), null, new Color(255, 0, 0, 200), part[i].rot, Vector2.Zero, (float)part[i].size, SpriteEffects.None, 0);
+                                    spriteBatch.Draw(particletexture, new Vector2(part[i].xyorg.X + part[i].xyoffset.X, part[i].xyorg.Y + part[i].xyoffset.Y), null, new Color(255, 0, 0, 200), part[i].rot, Vector2.Zero, part[i].size, SpriteEffects.None, 0);
                                 }
                                 if (part[i].type == 3)
                                 {
-                                    spriteBatch.Draw(particletexture, new Vector2(part[i].xyorg.X + part[i].xyoffset.X, part[i].xyorg.Y + part[i].xyoffset.Y), null, new Color(211, 10, 50, 255), part[i].rot, Vector2.Zero, (float)part[i].size, SpriteEffects.None, 0);
+                                    spriteBatch.Draw(particletexture, new Vector2(part[i].xyorg.X + part[i].xyoffset.X, part[i].xyorg.Y + part[i].xyoffset.Y), null, new Color(211, 10, 50, 255), part[i].rot, Vector2.Zero, part[i].size, SpriteEffects.None, 0);
                                 }
                             }
 

@@ -847,7 +847,7 @@ namespace AirPlay
 
 
             //Player1 or Player2 start
-            bScale = (float)gameTime.TotalGameTime.Milliseconds / 200.0f;
+            bScale = gameTime.TotalGameTime.Milliseconds / 200.0f;
             // Milliseconds runs 0 to 999, so the quotient runs 0 to 4.995. Clamping to 0..1 and
             // casting to int leaves only 0 or 1. For example, 150 ms gives 0.75, which truncates
             // to 0 (prompt hidden), and 450 ms gives 2.25, which clamps to 1 (full size). The

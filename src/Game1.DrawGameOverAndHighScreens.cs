@@ -151,7 +151,7 @@ namespace AirPlay
             elapsedOver += (float)gameTime.ElapsedGameTime.TotalSeconds;
             elapsedTimee += (float)gameTime.ElapsedGameTime.TotalSeconds;
            
-            bScale = (float)(gameTime.TotalGameTime.Milliseconds) / 200f;
+            bScale = gameTime.TotalGameTime.Milliseconds / 200f;
       // The int cast turns this into a 0/1 blink: Milliseconds 150 gives 0.75, cast to 0, so the
       // prompt is hidden; 600 gives 3, clamped to 1, so it shows at full size. The prompt is
       // hidden for the first 200 ms of each second.
@@ -429,7 +429,7 @@ namespace AirPlay
             spriteBatch.Begin();
             spriteBatch.Draw(champion, new Rectangle(450, 200,
                          champion.Width/2, champion.Height/2), Color.White);
-            bScale = (float)(gameTime.TotalGameTime.Milliseconds) / 500f;
+            bScale = gameTime.TotalGameTime.Milliseconds / 500f;
             // Same 0/1 blink as the game-over prompt, but with a 500 ms divisor: congrats1 is
             // hidden for the first half of each second.
             bScale = (int)MathHelper.Clamp(bScale, 0f, 1f);

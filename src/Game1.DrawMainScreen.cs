@@ -189,32 +189,32 @@ namespace AirPlay
                             {
                                 if (part[i].clr == 0)
                                 {
-                                    spriteBatch.Draw(particletexture, particlepos, null, new Color((byte)150, (byte)75, (byte)50, (byte)255), part[i].rot, Vector2.Zero, part[i].size, SpriteEffects.None, 0f);
+                                    spriteBatch.Draw(particletexture, particlepos, null, new Color(150, 75, 50, 255), part[i].rot, Vector2.Zero, part[i].size, SpriteEffects.None, 0f);
                                 }
                                 if (part[i].clr == 1)
                                 {
-                                    spriteBatch.Draw(particletexture, particlepos, null, new Color((byte)20, (byte)150, (byte)150, (byte)255), part[i].rot, Vector2.Zero, part[i].size, SpriteEffects.None, 0f);
+                                    spriteBatch.Draw(particletexture, particlepos, null, new Color(20, 150, 150, 255), part[i].rot, Vector2.Zero, part[i].size, SpriteEffects.None, 0f);
                                 }
                                 if (part[i].clr == 2)
                                 {
-                                    spriteBatch.Draw(particletexture, particlepos, null, new Color((byte)0, (byte)255, (byte)0, (byte)255), part[i].rot, Vector2.Zero, part[i].size, SpriteEffects.None, 0f);
+                                    spriteBatch.Draw(particletexture, particlepos, null, new Color(0, 255, 0, 255), part[i].rot, Vector2.Zero, part[i].size, SpriteEffects.None, 0f);
                                 }
                                 if (part[i].clr == 3)
                                 {
-                                    spriteBatch.Draw(particletexture, particlepos, null, new Color((byte)200, (byte)200, (byte)200, (byte)255), part[i].rot, Vector2.Zero, part[i].size, SpriteEffects.None, 0f);
+                                    spriteBatch.Draw(particletexture, particlepos, null, new Color(200, 200, 200, 255), part[i].rot, Vector2.Zero, part[i].size, SpriteEffects.None, 0f);
                                 }
                                 if (part[i].clr == 4)
                                 {
-                                    spriteBatch.Draw(particletexture, particlepos, null, new Color((byte)200, (byte)100, (byte)200, (byte)255), part[i].rot, Vector2.Zero, part[i].size, SpriteEffects.None, 0f);
+                                    spriteBatch.Draw(particletexture, particlepos, null, new Color(200, 100, 200, 255), part[i].rot, Vector2.Zero, part[i].size, SpriteEffects.None, 0f);
                                 }
                             }
                             if (part[i].type == 2)
                             {
-                               spriteBatch.Draw(particletexture, particlepos, null, new Color((byte)211, (byte)10, (byte)50, (byte)255), part[i].rot, Vector2.Zero, part[i].size, SpriteEffects.None, 0f);
+                               spriteBatch.Draw(particletexture, particlepos, null, new Color(211, 10, 50, 255), part[i].rot, Vector2.Zero, part[i].size, SpriteEffects.None, 0f);
                             }
                             if (part[i].type == 3)
                             {
-                                spriteBatch.Draw(particletexture, particlepos, null, new Color((byte)211, (byte)10, (byte)50, (byte)255), part[i].rot, Vector2.Zero, part[i].size, SpriteEffects.None, 0f);
+                                spriteBatch.Draw(particletexture, particlepos, null, new Color(211, 10, 50, 255), part[i].rot, Vector2.Zero, part[i].size, SpriteEffects.None, 0f);
                             }
                         }
                     }
@@ -269,13 +269,13 @@ namespace AirPlay
                 if (mCurrentHealth >= 850)
                 {
                     spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
-                    spriteBatch.Draw(died, new Vector2(250, 200), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(died.Width / 2, died.Height / 2), bScale, SpriteEffects.None, 0f);
+                    spriteBatch.Draw(died, new Vector2(250, 200), null, new Color(255, 255, 255, 255), 0f, new Vector2(died.Width / 2, died.Height / 2), bScale, SpriteEffects.None, 0f);
                     spriteBatch.End();
                 }
                 if (mCurrentHealth1 <= 150)
                 {
                     spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
-                    spriteBatch.Draw(died, new Vector2(1030, 200), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(died.Width / 2, died.Height / 2), bScale, SpriteEffects.None, 0f);
+                    spriteBatch.Draw(died, new Vector2(1030, 200), null, new Color(255, 255, 255, 255), 0f, new Vector2(died.Width / 2, died.Height / 2), bScale, SpriteEffects.None, 0f);
                     spriteBatch.End();
                 }
 
@@ -333,192 +333,192 @@ namespace AirPlay
                 // other value draws no portrait and leaves MaxVelocity unchanged.
                 if (playerSelect == 0)
                 {
-                    spriteBatch.Draw(p001, new Rectangle(215, 20, p001.Width / 2, p001.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(kingreno, new Rectangle(200, 95, kingreno.Width / 3, kingreno.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p001, new Rectangle(215, 20, p001.Width / 2, p001.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(kingreno, new Rectangle(200, 95, kingreno.Width / 3, kingreno.Height / 3), new Color(255, 255, 255));
                     playerPaddle.MaxVelocity = 110;
                 }
                 if (playerSelect == 1)
                 {
-                    spriteBatch.Draw(p002, new Rectangle(215, 20, p001.Width / 2, p001.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(pinks, new Rectangle(200, 95, pinks.Width / 3, pinks.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p002, new Rectangle(215, 20, p001.Width / 2, p001.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(pinks, new Rectangle(200, 95, pinks.Width / 3, pinks.Height / 3), new Color(255, 255, 255));
                     playerPaddle.MaxVelocity = 160;
                 }
                 if (playerSelect == 2)
                 {
-                    spriteBatch.Draw(p003, new Rectangle(215, 20, p002.Width / 2, p002.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(bubbs, new Rectangle(200, 95, bubbs.Width / 3, bubbs.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p003, new Rectangle(215, 20, p002.Width / 2, p002.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(bubbs, new Rectangle(200, 95, bubbs.Width / 3, bubbs.Height / 3), new Color(255, 255, 255));
                     playerPaddle.MaxVelocity = 120;
                 }
                 if (playerSelect == 3)
                 {
-                    spriteBatch.Draw(p004, new Rectangle(215, 20, p003.Width / 2, p003.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(vinda, new Rectangle(200, 95, vinda.Width / 3, vinda.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p004, new Rectangle(215, 20, p003.Width / 2, p003.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(vinda, new Rectangle(200, 95, vinda.Width / 3, vinda.Height / 3), new Color(255, 255, 255));
                     playerPaddle.MaxVelocity = 140;
                 }
                 if (playerSelect == 4)
                 {
-                    spriteBatch.Draw(p005, new Rectangle(215, 20, p004.Width / 2, p004.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(flash, new Rectangle(200, 95, flash.Width / 3, flash.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p005, new Rectangle(215, 20, p004.Width / 2, p004.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(flash, new Rectangle(200, 95, flash.Width / 3, flash.Height / 3), new Color(255, 255, 255));
                     playerPaddle.MaxVelocity = 160;
                 }
                 if (playerSelect == 5)
                 {
-                    spriteBatch.Draw(p006, new Rectangle(215, 20, p005.Width / 2, p005.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(chieftan, new Rectangle(200, 95, chieftan.Width / 3, chieftan.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p006, new Rectangle(215, 20, p005.Width / 2, p005.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(chieftan, new Rectangle(200, 95, chieftan.Width / 3, chieftan.Height / 3), new Color(255, 255, 255));
                     playerPaddle.MaxVelocity = 160;
                 }
                 if (playerSelect == 6)
                 {
-                    spriteBatch.Draw(p007, new Rectangle(215, 20, p006.Width / 2, p006.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(airun, new Rectangle(200, 95, airun.Width / 3, airun.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p007, new Rectangle(215, 20, p006.Width / 2, p006.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(airun, new Rectangle(200, 95, airun.Width / 3, airun.Height / 3), new Color(255, 255, 255));
                     playerPaddle.MaxVelocity = 180;
                 }
                 if (playerSelect == 7)
                 {
-                    spriteBatch.Draw(p008, new Rectangle(215, 20, p007.Width / 2, p007.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(prime, new Rectangle(200, 95, prime.Width / 3, prime.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p008, new Rectangle(215, 20, p007.Width / 2, p007.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(prime, new Rectangle(200, 95, prime.Width / 3, prime.Height / 3), new Color(255, 255, 255));
                     playerPaddle.MaxVelocity = 120;
                 }
                 if (playerSelect == 8)
                 {
-                    spriteBatch.Draw(p009, new Rectangle(215, 20, p007.Width / 2, p007.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(silver, new Rectangle(200, 95, silver.Width / 3, silver.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p009, new Rectangle(215, 20, p007.Width / 2, p007.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(silver, new Rectangle(200, 95, silver.Width / 3, silver.Height / 3), new Color(255, 255, 255));
                     playerPaddle.MaxVelocity = 120;
                 }
                 if (playerSelect == 9)
                 {
-                    spriteBatch.Draw(p010, new Rectangle(215, 20, p007.Width / 2, p007.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(spike, new Rectangle(200, 95, spike.Width / 3, spike.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p010, new Rectangle(215, 20, p007.Width / 2, p007.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(spike, new Rectangle(200, 95, spike.Width / 3, spike.Height / 3), new Color(255, 255, 255));
                     playerPaddle.MaxVelocity = 190;
                 }
                 if (playerSelect == 10)
                 {
-                    spriteBatch.Draw(p011, new Rectangle(215, 20, p007.Width / 2, p007.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(cmd, new Rectangle(200, 95, cmd.Width / 3, cmd.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p011, new Rectangle(215, 20, p007.Width / 2, p007.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(cmd, new Rectangle(200, 95, cmd.Width / 3, cmd.Height / 3), new Color(255, 255, 255));
                     playerPaddle.MaxVelocity = 180;
                 }
                 if (playerSelect == 11)
                 {
-                    spriteBatch.Draw(p012, new Rectangle(215, 20, p007.Width / 2, p007.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(legion, new Rectangle(200, 95, legion.Width / 3, legion.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p012, new Rectangle(215, 20, p007.Width / 2, p007.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(legion, new Rectangle(200, 95, legion.Width / 3, legion.Height / 3), new Color(255, 255, 255));
                     playerPaddle.MaxVelocity = 110;
                 }
                 if (playerSelect == 12)
                 {
-                    spriteBatch.Draw(p013, new Rectangle(215, 20, p007.Width / 2, p007.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(rushmore, new Rectangle(200, 95, rushmore.Width / 3, rushmore.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p013, new Rectangle(215, 20, p007.Width / 2, p007.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(rushmore, new Rectangle(200, 95, rushmore.Width / 3, rushmore.Height / 3), new Color(255, 255, 255));
                     playerPaddle.MaxVelocity = 190;
                 }
                 if (playerSelect == 13)
                 {
-                    spriteBatch.Draw(p014, new Rectangle(215, 20, p007.Width / 2, p007.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(tetzoo, new Rectangle(200, 95, tetzoo.Width / 3, tetzoo.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p014, new Rectangle(215, 20, p007.Width / 2, p007.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(tetzoo, new Rectangle(200, 95, tetzoo.Width / 3, tetzoo.Height / 3), new Color(255, 255, 255));
                     playerPaddle.MaxVelocity = 150;
                 }
                 // The computer side matches 0 to 14, and 14 has no player counterpart. The name
                 // art X positions differ per character to line them up.
                 if (computerSelect == 0)
                 {
-                    spriteBatch.Draw(p001, new Rectangle(980, 20, p001.Width / 2, p001.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(kingreno, new Rectangle(950, 95, kingreno.Width / 3, kingreno.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p001, new Rectangle(980, 20, p001.Width / 2, p001.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(kingreno, new Rectangle(950, 95, kingreno.Width / 3, kingreno.Height / 3), new Color(255, 255, 255));
                     computerPaddle.MaxVelocity = 110;
                 }
                 if (computerSelect == 1)
                 {
 
-                    spriteBatch.Draw(p002, new Rectangle(980, 20, p001.Width / 2, p001.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(pinks, new Rectangle(960, 95, pinks.Width / 3, pinks.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p002, new Rectangle(980, 20, p001.Width / 2, p001.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(pinks, new Rectangle(960, 95, pinks.Width / 3, pinks.Height / 3), new Color(255, 255, 255));
                     computerPaddle.MaxVelocity = 160;
                 }
                 if (computerSelect == 2)
                 {
 
-                    spriteBatch.Draw(p003, new Rectangle(980, 20, p002.Width / 2, p002.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(bubbs, new Rectangle(955, 95, bubbs.Width / 3, bubbs.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p003, new Rectangle(980, 20, p002.Width / 2, p002.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(bubbs, new Rectangle(955, 95, bubbs.Width / 3, bubbs.Height / 3), new Color(255, 255, 255));
                     computerPaddle.MaxVelocity = 120;
                 }
                 if (computerSelect == 3)
                 {
 
-                    spriteBatch.Draw(p004, new Rectangle(980, 20, p003.Width / 2, p003.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(vinda, new Rectangle(960, 95, vinda.Width / 3, vinda.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p004, new Rectangle(980, 20, p003.Width / 2, p003.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(vinda, new Rectangle(960, 95, vinda.Width / 3, vinda.Height / 3), new Color(255, 255, 255));
                     computerPaddle.MaxVelocity = 140;
                 }
                 if (computerSelect == 4)
                 {
 
-                    spriteBatch.Draw(p005, new Rectangle(980, 20, p004.Width / 2, p004.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(flash, new Rectangle(955, 95, flash.Width / 3, flash.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p005, new Rectangle(980, 20, p004.Width / 2, p004.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(flash, new Rectangle(955, 95, flash.Width / 3, flash.Height / 3), new Color(255, 255, 255));
                     computerPaddle.MaxVelocity = 160;
                 }
                 if (computerSelect == 5)
                 {
 
-                    spriteBatch.Draw(p006, new Rectangle(980, 20, p005.Width / 2, p005.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(chieftan, new Rectangle(910, 95, chieftan.Width / 3, chieftan.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p006, new Rectangle(980, 20, p005.Width / 2, p005.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(chieftan, new Rectangle(910, 95, chieftan.Width / 3, chieftan.Height / 3), new Color(255, 255, 255));
                     computerPaddle.MaxVelocity = 160;
                 }
                 if (computerSelect == 6)
                 {
 
-                    spriteBatch.Draw(p007, new Rectangle(980, 20, p006.Width / 2, p006.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(airun, new Rectangle(960, 95, airun.Width / 3, airun.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p007, new Rectangle(980, 20, p006.Width / 2, p006.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(airun, new Rectangle(960, 95, airun.Width / 3, airun.Height / 3), new Color(255, 255, 255));
                     computerPaddle.MaxVelocity = 180;
                 }
                 if (computerSelect == 7)
                 {
 
-                    spriteBatch.Draw(p008, new Rectangle(980, 20, p007.Width / 2, p007.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(prime, new Rectangle(960, 95, prime.Width / 3, prime.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p008, new Rectangle(980, 20, p007.Width / 2, p007.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(prime, new Rectangle(960, 95, prime.Width / 3, prime.Height / 3), new Color(255, 255, 255));
                     computerPaddle.MaxVelocity = 120;
                 }
                 if (computerSelect == 8)
                 {
 
-                    spriteBatch.Draw(p009, new Rectangle(980, 20, p007.Width / 2, p007.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(silver, new Rectangle(945, 95, silver.Width / 3, silver.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p009, new Rectangle(980, 20, p007.Width / 2, p007.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(silver, new Rectangle(945, 95, silver.Width / 3, silver.Height / 3), new Color(255, 255, 255));
                     computerPaddle.MaxVelocity = 120;
                 }
                 if (computerSelect == 9)
                 {
 
-                    spriteBatch.Draw(p010, new Rectangle(980, 20, p007.Width / 2, p007.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(spike, new Rectangle(960, 95, spike.Width / 3, spike.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p010, new Rectangle(980, 20, p007.Width / 2, p007.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(spike, new Rectangle(960, 95, spike.Width / 3, spike.Height / 3), new Color(255, 255, 255));
                     computerPaddle.MaxVelocity = 190;
                 }
                 if (computerSelect == 10)
                 {
 
-                    spriteBatch.Draw(p011, new Rectangle(980, 20, p007.Width / 2, p007.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(cmd, new Rectangle(990, 95, cmd.Width / 3, cmd.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p011, new Rectangle(980, 20, p007.Width / 2, p007.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(cmd, new Rectangle(990, 95, cmd.Width / 3, cmd.Height / 3), new Color(255, 255, 255));
                     computerPaddle.MaxVelocity = 180;
                 }
                 if (computerSelect == 11)
                 {
 
-                    spriteBatch.Draw(p012, new Rectangle(980, 20, p007.Width / 2, p007.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(legion, new Rectangle(945, 95, legion.Width / 3, legion.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p012, new Rectangle(980, 20, p007.Width / 2, p007.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(legion, new Rectangle(945, 95, legion.Width / 3, legion.Height / 3), new Color(255, 255, 255));
                     computerPaddle.MaxVelocity = 110;
                 }
                 if (computerSelect == 12)
                 {
 
-                    spriteBatch.Draw(p013, new Rectangle(980, 20, p007.Width / 2, p007.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(rushmore, new Rectangle(910, 95, rushmore.Width / 3, rushmore.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p013, new Rectangle(980, 20, p007.Width / 2, p007.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(rushmore, new Rectangle(910, 95, rushmore.Width / 3, rushmore.Height / 3), new Color(255, 255, 255));
                     computerPaddle.MaxVelocity = 190;
                 }
                 if (computerSelect == 13)
                 {
 
-                    spriteBatch.Draw(p014, new Rectangle(980, 20, p007.Width / 2, p007.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(tetzoo, new Rectangle(940, 95, tetzoo.Width / 3, tetzoo.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p014, new Rectangle(980, 20, p007.Width / 2, p007.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(tetzoo, new Rectangle(940, 95, tetzoo.Width / 3, tetzoo.Height / 3), new Color(255, 255, 255));
                     computerPaddle.MaxVelocity = 150;
                 }
                 if (computerSelect == 14)
                 {
 
-                    spriteBatch.Draw(p015, new Rectangle(980, 20, p007.Width / 2, p007.Height / 2), new Color((byte)255, (byte)255, (byte)255));
-                    spriteBatch.Draw(shadow, new Rectangle(940, 95, shadow.Width / 3, shadow.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(p015, new Rectangle(980, 20, p007.Width / 2, p007.Height / 2), new Color(255, 255, 255));
+                    spriteBatch.Draw(shadow, new Rectangle(940, 95, shadow.Width / 3, shadow.Height / 3), new Color(255, 255, 255));
                     computerPaddle.MaxVelocity = 250;
                 }
                 spriteBatch.End();
@@ -530,7 +530,7 @@ namespace AirPlay
 
                 spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
 
-                spriteBatch.Draw(speedo, new Rectangle(1038, 485, speedo.Width / 3, speedo.Height / 3), new Color((byte)255, (byte)255, (byte)255));
+                spriteBatch.Draw(speedo, new Rectangle(1038, 485, speedo.Width / 3, speedo.Height / 3), new Color(255, 255, 255));
                 // The needle angle in degrees is -90 + speed / 150 * 115. Speed 0 points at -90,
                 // 75 at -32.5 and 150 at 25. At 150 and above the needle turns red. The origin at
                 // the texture's bottom centre makes the needle pivot there.
@@ -546,8 +546,8 @@ namespace AirPlay
                         -MathHelper.ToRadians(90) + MathHelper.ToRadians(puck.Velocity.Length() / 150 * 115),
                         new Vector2(speedArrow.Width / 2, speedArrow.Height), SpriteEffects.None, 0);
                 }
-                spriteBatch.DrawString(mTimeM, String.Format("{0:0}", puck.Velocity.Length()), new Vector2(1045, 560), new Color((byte)255, (byte)0, (byte)0, (byte)150), 0, new Vector2(1.0f), 2, SpriteEffects.None, 0);
-                spriteBatch.DrawString(mTimeM, String.Format("{0:0}", puck.Velocity.Length()), new Vector2(1045, 560), new Color((byte)255, (byte)255, (byte)255, (byte)150), 0, new Vector2(1.0f), 2, SpriteEffects.None, 0);
+                spriteBatch.DrawString(mTimeM, String.Format("{0:0}", puck.Velocity.Length()), new Vector2(1045, 560), new Color(255, 0, 0, 150), 0, new Vector2(1.0f), 2, SpriteEffects.None, 0);
+                spriteBatch.DrawString(mTimeM, String.Format("{0:0}", puck.Velocity.Length()), new Vector2(1045, 560), new Color(255, 255, 255, 150), 0, new Vector2(1.0f), 2, SpriteEffects.None, 0);
 
                 // Opacity cycles through four states. State 0 fades dog001 in by 10, state 1 fades
                 // it out by 5, and states 2 and 3 do the same for dog002 before returning to 0.
@@ -634,9 +634,9 @@ namespace AirPlay
                         // offset by one 25th of the viewport, which is 51 by 28 px at 1280x720
                         // after integer division.
                         Vector3 p = vp.Project(playerPaddle.Position, camera.projection, camera.view, Matrix.Identity);
-                        spriteBatch.DrawString(mTimeM, string.Format("11110111011"), new Vector2(p.X + vp.Width / 25, p.Y - vp.Height / 25), new Color((byte)255, (byte)0, (byte)0, (byte)255), 0, new Vector2(10.0f), 1.0f, SpriteEffects.None, 0);
-                        spriteBatch.Draw(playGoal, new Vector2(1000, 350), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(playGoal.Width, playGoal.Height), 1.0f, SpriteEffects.None, 0f);
-                        spriteBatch.Draw(comGoal, new Vector2(1000, 350), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(playGoal.Width, playGoal.Height), bScale, SpriteEffects.None, 0f);
+                        spriteBatch.DrawString(mTimeM, string.Format("11110111011"), new Vector2(p.X + vp.Width / 25, p.Y - vp.Height / 25), new Color(255, 0, 0, 255), 0, new Vector2(10.0f), 1.0f, SpriteEffects.None, 0);
+                        spriteBatch.Draw(playGoal, new Vector2(1000, 350), null, new Color(255, 255, 255, 255), 0f, new Vector2(playGoal.Width, playGoal.Height), 1.0f, SpriteEffects.None, 0f);
+                        spriteBatch.Draw(comGoal, new Vector2(1000, 350), null, new Color(255, 255, 255, 255), 0f, new Vector2(playGoal.Width, playGoal.Height), bScale, SpriteEffects.None, 0f);
                         spriteBatch.End();
                     }
                     else
@@ -653,9 +653,9 @@ namespace AirPlay
                     {
                         spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
                         Vector3 q = vp.Project(computerPaddle.Position, camera.projection, camera.view, Matrix.Identity);
-                        spriteBatch.DrawString(mTimeM, string.Format("1001011101"), new Vector2(q.X + vp.Width / 25, q.Y - vp.Height / 25), new Color((byte)0, (byte)255, (byte)255, (byte)255), 0, new Vector2(10.0f), 1.0f, SpriteEffects.None, 0);
-                        spriteBatch.Draw(playGoal, new Vector2(1000, 350), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(playGoal.Width, playGoal.Height), 1.0f, SpriteEffects.None, 0f);
-                        spriteBatch.Draw(comGoal, new Vector2(1000, 350), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(playGoal.Width, playGoal.Height), bScale, SpriteEffects.None, 0f);
+                        spriteBatch.DrawString(mTimeM, string.Format("1001011101"), new Vector2(q.X + vp.Width / 25, q.Y - vp.Height / 25), new Color(0, 255, 255, 255), 0, new Vector2(10.0f), 1.0f, SpriteEffects.None, 0);
+                        spriteBatch.Draw(playGoal, new Vector2(1000, 350), null, new Color(255, 255, 255, 255), 0f, new Vector2(playGoal.Width, playGoal.Height), 1.0f, SpriteEffects.None, 0f);
+                        spriteBatch.Draw(comGoal, new Vector2(1000, 350), null, new Color(255, 255, 255, 255), 0f, new Vector2(playGoal.Width, playGoal.Height), bScale, SpriteEffects.None, 0f);
                         spriteBatch.End();
                     }
                     else
@@ -724,7 +724,7 @@ namespace AirPlay
                             // bRotation advances 0.02 rad per second, one full turn in about 314
                             // s. The same field also rotates the blinking last-life icons.
                             bRotation += (float)(gameTime.ElapsedGameTime.TotalSeconds * 0.02);
-                            spriteBatch.Draw(CharBG, new Rectangle(640, 360, 1500, 1500), null, new Color((byte)255, (byte)255, (byte)255, (byte)25), bRotation, new Vector2(CharBG.Width / 2, CharBG.Height / 2), SpriteEffects.None, 0f);
+                            spriteBatch.Draw(CharBG, new Rectangle(640, 360, 1500, 1500), null, new Color(255, 255, 255, 25), bRotation, new Vector2(CharBG.Width / 2, CharBG.Height / 2), SpriteEffects.None, 0f);
                             double radians = gameTime.TotalGameTime.TotalSeconds;
                             // sway runs between -1 and 1 with a period of about 6.28 s. Below,
                             // it shifts the line sprites' origins by up to 2% of their size.
@@ -732,20 +732,20 @@ namespace AirPlay
                             spriteBatch.DrawString(mTime, string.Format("Paused"), new Vector2(490, 320), Color.Red);
                             bScale = gameTime.TotalGameTime.Milliseconds / 500f;
                             bScale = (int)MathHelper.Clamp(bScale, 0, 1);
-                            spriteBatch.Draw(AButton, new Vector2(590, 240), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(AButton.Width / 3, AButton.Height / 3), bScale, SpriteEffects.None, 0f);
+                            spriteBatch.Draw(AButton, new Vector2(590, 240), null, new Color(255, 255, 255, 255), 0f, new Vector2(AButton.Width / 3, AButton.Height / 3), bScale, SpriteEffects.None, 0f);
 
-                            spriteBatch.Draw(triSmall, new Vector2(1060, 675), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(triSmall.Width, triSmall.Height), 1.5f, SpriteEffects.None, 0f);
-                            spriteBatch.Draw(infobutt, new Rectangle(1030, 500, infobutt.Width, infobutt.Height), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(infobutt.Width, infobutt.Height), SpriteEffects.None, 0f);
-                               spriteBatch.Draw(howbutt, new Rectangle(1030, 400, howbutt.Width, howbutt.Height), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(howbutt.Width, howbutt.Height), SpriteEffects.None, 0f);
+                            spriteBatch.Draw(triSmall, new Vector2(1060, 675), null, new Color(255, 255, 255, 255), 0f, new Vector2(triSmall.Width, triSmall.Height), 1.5f, SpriteEffects.None, 0f);
+                            spriteBatch.Draw(infobutt, new Rectangle(1030, 500, infobutt.Width, infobutt.Height), null, new Color(255, 255, 255, 255), 0f, new Vector2(infobutt.Width, infobutt.Height), SpriteEffects.None, 0f);
+                               spriteBatch.Draw(howbutt, new Rectangle(1030, 400, howbutt.Width, howbutt.Height), null, new Color(255, 255, 255, 255), 0f, new Vector2(howbutt.Width, howbutt.Height), SpriteEffects.None, 0f);
 
 
-                            spriteBatch.Draw(pushY, new Vector2(1030, 400), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(pushY.Width, pushY.Height), bScale, SpriteEffects.None, 0f);
-                            spriteBatch.Draw(pushX, new Vector2(1030, 500), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(pushX.Width, pushX.Height), bScale, SpriteEffects.None, 0f);
-                            spriteBatch.Draw(hold, new Rectangle(1075, 450, hold.Width, hold.Height), null, new Color((byte)255, (byte)255, (byte)255, (byte)155), 0f, new Vector2(hold.Width, hold.Height), SpriteEffects.None, 0f);
+                            spriteBatch.Draw(pushY, new Vector2(1030, 400), null, new Color(255, 255, 255, 255), 0f, new Vector2(pushY.Width, pushY.Height), bScale, SpriteEffects.None, 0f);
+                            spriteBatch.Draw(pushX, new Vector2(1030, 500), null, new Color(255, 255, 255, 255), 0f, new Vector2(pushX.Width, pushX.Height), bScale, SpriteEffects.None, 0f);
+                            spriteBatch.Draw(hold, new Rectangle(1075, 450, hold.Width, hold.Height), null, new Color(255, 255, 255, 155), 0f, new Vector2(hold.Width, hold.Height), SpriteEffects.None, 0f);
 
-                            spriteBatch.Draw(toplines, new Rectangle(630, 160, toplines.Width, toplines.Height), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(toplines.Width * (sway / 50f), toplines.Height * (sway / 50f)), SpriteEffects.None, 0f);
-                            spriteBatch.Draw(bottomlines, new Rectangle(100, 450, bottomlines.Width, bottomlines.Height), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(bottomlines.Width * (sway / 50f), bottomlines.Height * (sway / 50f)), SpriteEffects.None, 0f);
-                            spriteBatch.Draw(buttExit, new Rectangle(650, 700, buttExit.Width, buttExit.Height), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(buttA.Width, buttA.Height), SpriteEffects.None, 0f);
+                            spriteBatch.Draw(toplines, new Rectangle(630, 160, toplines.Width, toplines.Height), null, new Color(255, 255, 255, 255), 0f, new Vector2(toplines.Width * (sway / 50f), toplines.Height * (sway / 50f)), SpriteEffects.None, 0f);
+                            spriteBatch.Draw(bottomlines, new Rectangle(100, 450, bottomlines.Width, bottomlines.Height), null, new Color(255, 255, 255, 255), 0f, new Vector2(bottomlines.Width * (sway / 50f), bottomlines.Height * (sway / 50f)), SpriteEffects.None, 0f);
+                            spriteBatch.Draw(buttExit, new Rectangle(650, 700, buttExit.Width, buttExit.Height), null, new Color(255, 255, 255, 255), 0f, new Vector2(buttA.Width, buttA.Height), SpriteEffects.None, 0f);
 
                             spriteBatch.End();
 
@@ -753,8 +753,8 @@ namespace AirPlay
                             if (Guide.IsTrialMode)
                             {
                                 spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
-                                spriteBatch.Draw(buttB, new Vector2(850, 450), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(buttB.Width, buttB.Height), bScale, SpriteEffects.None, 0f);
-                                spriteBatch.Draw(buyit, new Vector2(850, 650), null, new Color((byte)255, (byte)255, (byte)255, (byte)255), 0f, new Vector2(buyit.Width, buyit.Height), bScale, SpriteEffects.None, 0f);
+                                spriteBatch.Draw(buttB, new Vector2(850, 450), null, new Color(255, 255, 255, 255), 0f, new Vector2(buttB.Width, buttB.Height), bScale, SpriteEffects.None, 0f);
+                                spriteBatch.Draw(buyit, new Vector2(850, 650), null, new Color(255, 255, 255, 255), 0f, new Vector2(buyit.Width, buyit.Height), bScale, SpriteEffects.None, 0f);
                                 spriteBatch.End();
                             }
                             // The help pages cover the whole menu only while X or Y reads pressed

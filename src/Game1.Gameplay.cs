@@ -446,7 +446,7 @@ namespace AirPlay
             {
                 // Acos maps stick Y in -1 to 1 to 0 to π, and the sign is taken from X so a right
                 // push turns the paddle the other way.
-                playerPaddle.rotationy = (float)Math.Acos((double)leftStick.Y);
+                playerPaddle.rotationy = (float)Math.Acos(leftStick.Y);
                 if (currentState.ThumbSticks.Left.X > 0f)
                 {
                     playerPaddle.rotationy = -playerPaddle.rotationy;
@@ -500,7 +500,7 @@ namespace AirPlay
                 Vector2 rightStick = Vector2.Normalize(currentState.ThumbSticks.Right);
                 if ((currentState.ThumbSticks.Right.X >= 0f || currentState.ThumbSticks.Right.X <= 0f || currentState.ThumbSticks.Right.Y >= 0f || currentState.ThumbSticks.Right.Y <= 0f))
                 {
-                    playerPaddle1.rotationy = (float)Math.Acos((double)rightStick.Y);
+                    playerPaddle1.rotationy = (float)Math.Acos(rightStick.Y);
                     if (currentState.ThumbSticks.Right.X > 0f)
                     {
                         playerPaddle1.rotationy = -playerPaddle1.rotationy;
@@ -556,7 +556,7 @@ namespace AirPlay
                 Vector2 leftStick1 = Vector2.Normalize(currentState1.ThumbSticks.Left);
                 if ((currentState1.ThumbSticks.Left.X >= 0f || currentState1.ThumbSticks.Left.X <= 0f || currentState1.ThumbSticks.Left.Y >= 0f || currentState1.ThumbSticks.Left.Y <= 0f))
                 {
-                    playerPaddle1.rotationy = (float)Math.Acos((double)leftStick1.Y);
+                    playerPaddle1.rotationy = (float)Math.Acos(leftStick1.Y);
                     if (currentState1.ThumbSticks.Left.X > 0f)
                     {
                         playerPaddle1.rotationy = -playerPaddle1.rotationy;
@@ -609,7 +609,7 @@ namespace AirPlay
                 Vector2 rightStick = Vector2.Normalize(currentState.ThumbSticks.Right);
                 if ((currentState.ThumbSticks.Right.X >= 0f || currentState.ThumbSticks.Right.X <= 0f || currentState.ThumbSticks.Right.Y >= 0f || currentState.ThumbSticks.Right.Y <= 0f))
                 {
-                    playerPaddle1.rotationy = (float)Math.Acos((double)rightStick.Y);
+                    playerPaddle1.rotationy = (float)Math.Acos(rightStick.Y);
                     if (currentState.ThumbSticks.Right.X > 0f)
                     {
                         playerPaddle1.rotationy = -playerPaddle1.rotationy;
@@ -691,7 +691,7 @@ namespace AirPlay
                 Vector2 leftStick1 = Vector2.Normalize(currentState1.ThumbSticks.Left);
                 if ((currentState1.ThumbSticks.Left.X >= 0f || currentState1.ThumbSticks.Left.X <= 0f || currentState1.ThumbSticks.Left.Y >= 0f || currentState1.ThumbSticks.Left.Y <= 0f))
                 {
-                    computerPaddle.rotationy = (float)Math.Acos((double)leftStick1.Y);
+                    computerPaddle.rotationy = (float)Math.Acos(leftStick1.Y);
                     if (currentState1.ThumbSticks.Left.X > 0f)
                     {
                         computerPaddle.rotationy = -computerPaddle.rotationy;
@@ -713,7 +713,7 @@ namespace AirPlay
                 Vector2 rightStick1 = Vector2.Normalize(currentState1.ThumbSticks.Right);
                 if ((currentState1.ThumbSticks.Right.X >= 0f || currentState1.ThumbSticks.Right.X <= 0f || currentState1.ThumbSticks.Right.Y >= 0f || currentState1.ThumbSticks.Right.Y <= 0f))
                 {
-                    computerPaddle1.rotationy = (float)Math.Acos((double)rightStick1.Y);
+                    computerPaddle1.rotationy = (float)Math.Acos(rightStick1.Y);
                     if (currentState1.ThumbSticks.Right.X > 0f)
                     {
                         computerPaddle1.rotationy = -computerPaddle1.rotationy;

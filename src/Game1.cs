@@ -29,7 +29,7 @@ namespace AirPlay
         Random ringRand = new Random();
         int comseltime = 5;
         Random comseltimeRand = new Random();
-        float elapsedSel = (float)0.0f;
+        float elapsedSel = 0.0f;
         private bool newPlay = true;
         bool sfx = true;
 

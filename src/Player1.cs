@@ -53,7 +53,7 @@ namespace AirPlay
         public Vector3 ImpulseVelocity = new Vector3(0, 0, 0);
 
         public Vector3 Velocity = new Vector3(0, 0, 0);
-        public float MaxVelocity = (float)180;
+        public float MaxVelocity = 180f;
 
         //Player Details. Radius is the actual size of the model
         public float Radius = 6.15f;
