@@ -479,7 +479,7 @@ namespace AirPlay
             // sway runs between -1 and 1 over about 6.28 seconds. Dividing a texture size by
             // 50 gives an origin offset of up to 2 percent. For a 500-pixel-wide texture the lines
             // drift by plus or minus 10 pixels.
-            float sway = (float)Math.Sin(totalSeconds) / 1f;
+            float sway = (float)Math.Sin(totalSeconds);
             switch (mTitleState)
             {
                 case TitleState.Runtitle:
@@ -520,7 +520,7 @@ namespace AirPlay
                     bScale = (int)MathHelper.Clamp(bScale, 0f, 1f);
 
                     spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
-                    spriteBatch.Draw(this.wall, new Rectangle(0, 180, 1280, 400), new Rectangle(0, 0, wall.Width, wall.Height), Color.White);
+                    spriteBatch.Draw(this.wall, new Rectangle(0, 180, preferredWindowWidth, 400), new Rectangle(0, 0, wall.Width, wall.Height), Color.White);
                     spriteBatch.End();
 
                     spriteBatch.Begin(SpriteBlendMode.AlphaBlend);

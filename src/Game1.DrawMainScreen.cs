@@ -719,7 +719,7 @@ namespace AirPlay
                     case MainState.Paused:
                         {
                             spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
-                            spriteBatch.Draw(wall, new Rectangle(0, 0, 1280, 720), new Rectangle(0, 0, wall.Width, wall.Height), Color.White);
+                            spriteBatch.Draw(wall, new Rectangle(0, 0, preferredWindowWidth, preferredWindowHeight), new Rectangle(0, 0, wall.Width, wall.Height), Color.White);
 
                             // bRotation advances 0.02 rad per second, one full turn in about 314
                             // s. The same field also rotates the blinking last-life icons.
@@ -728,7 +728,7 @@ namespace AirPlay
                             double radians = gameTime.TotalGameTime.TotalSeconds;
                             // sway runs between -1 and 1 with a period of about 6.28 s. Below,
                             // it shifts the line sprites' origins by up to 2% of their size.
-                            float sway = (float)Math.Sin(radians) / 1f;
+                            float sway = (float)Math.Sin(radians);
                             spriteBatch.DrawString(mTime, string.Format("Paused"), new Vector2(490, 320), Color.Red);
                             bScale = gameTime.TotalGameTime.Milliseconds / 500f;
                             bScale = (int)MathHelper.Clamp(bScale, 0, 1);

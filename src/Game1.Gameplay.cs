@@ -149,7 +149,6 @@ namespace AirPlay
             // Stored after any reset, so the frame after a goal always starts from 0. A bonus
             // needs the puck to cross at speed on the frame just before.
             oldpuckvelocity = puck.Velocity.Length();
-            if (scored) return scored;
             return scored;
         }
 
@@ -749,7 +748,7 @@ namespace AirPlay
             float difference = WrapAngle(desiredAngle - computerPaddle.rotationy);
 
             // Limits the turn per call to turnSpeed, which is passed as MaxVelocity.
-            difference = MathHelper.Clamp(difference, -turnSpeed, turnSpeed); ;
+            difference = MathHelper.Clamp(difference, -turnSpeed, turnSpeed);
             // 1.5 is added after wrapping, so the stored angle can exceed π. The next call's
             // difference then starts from that offset value.
             computerPaddle.rotationy = WrapAngle(computerPaddle.rotationy +
@@ -764,7 +763,7 @@ namespace AirPlay
             float desiredAngle = (float)Math.Atan2(z, -x);
             float difference = WrapAngle(desiredAngle - computerPaddle1.rotationy);
 
-            difference = MathHelper.Clamp(difference, -turnSpeed, turnSpeed); ;
+            difference = MathHelper.Clamp(difference, -turnSpeed, turnSpeed);
             computerPaddle1.rotationy = WrapAngle(computerPaddle1.rotationy +
                 difference) + 1.5f;
         }
@@ -846,7 +845,7 @@ namespace AirPlay
                     if (followPosition.Z < topPlayingArea)
                         followPosition.Z = topPlayingArea;
 
-                computerPaddle.TargetPosition = followPosition * 1.0f;
+                computerPaddle.TargetPosition = followPosition;
                 
                 
                 
@@ -890,7 +889,7 @@ namespace AirPlay
                     if (followPosition1.Z < topPlayingArea1)
                         followPosition1.Z = topPlayingArea1;
 
-                computerPaddle1.TargetPosition = followPosition1 * 1.0f;
+                computerPaddle1.TargetPosition = followPosition1;
             }
         }
         #endregion
