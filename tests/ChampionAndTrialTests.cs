@@ -7,7 +7,7 @@ using Xunit;
 namespace AirPlay.Tests
 {
     /// <summary>
-    /// Job 9, the champion screen, and job 10, the sign-in prompt of the trial.
+    /// The champion screen, and the sign-in prompt of the trial.
     /// </summary>
     public class ChampionAndTrialTests
     {

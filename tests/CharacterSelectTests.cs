@@ -6,7 +6,7 @@ using Xunit;
 namespace AirPlay.Tests
 {
     /// <summary>
-    /// Job 4: character select in the trial's Arcade 1P.
+    /// Character select in the trial's Arcade 1P.
     /// </summary>
     public class CharacterSelectTests
     {

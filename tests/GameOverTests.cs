@@ -4,7 +4,7 @@ using Xunit;
 
 namespace AirPlay.Tests
 {
-    // Job 8: the result screen at 0:00, and what a win or a loss leads to.
+    // The result screen at 0:00, and what a win or a loss leads to.
     public class GameOverTests
     {
         static void PlayToTheEnd(GameRun run, int playerScore, int computerScore)

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace AirPlay.Tests
 {
-    // Jobs 5 and 6: matches driven by the pads.
+    // Matches driven by the pads.
     public class MatchTests
     {
         [Fact]

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace AirPlay.Tests
 {
-    // Job 11: the 3D particle effects, fed by the running game.
+    // The 3D particle effects, fed by the running game.
     public class ParticleEffectTests
     {
         [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace AirPlay.Tests
 {
-    // Job 7: pausing a match, resuming it, leaving it, and pad 1 pulled out.
+    // Pausing a match, resuming it, leaving it, and pad 1 pulled out.
     public class PauseTests
     {
         [Fact]

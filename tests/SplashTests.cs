@@ -5,8 +5,8 @@ using Xunit;
 namespace AirPlay.Tests
 {
     /// <summary>
-    /// Job 1: the splash ends on Enter (SplashAndTitleTests), on A once the intro has shown, or on
-    /// its own when the intro ends; the title song starts as it does.
+    /// The splash ends on Enter (SplashAndTitleTests), on A once the intro has shown, or on its
+    /// own when the intro ends; the title song starts as it does.
     /// </summary>
     public class SplashTests
     {

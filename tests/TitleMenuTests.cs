@@ -4,7 +4,7 @@ using Xunit;
 namespace AirPlay.Tests
 {
     /// <summary>
-    /// Job 3: the main menu on the title.
+    /// The main menu on the title.
     /// </summary>
     public class TitleMenuTests
     {
