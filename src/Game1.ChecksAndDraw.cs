@@ -493,10 +493,10 @@ namespace AirPlay
                         spriteBatch.End();
                     }
 
-                    // elapsedTimes keeps growing while this state is shown. The A prompt appears
-                    // after 5 seconds and stays from then on.
-                    elapsedTimes += (float)gameTime.ElapsedGameTime.TotalSeconds;
-                    if (elapsedTimes >= 5.0f)
+                    // elapsedTimeTitle keeps growing while this state is shown. The A prompt
+                    // appears after 5 seconds and stays from then on.
+                    elapsedTimeTitle += (float)gameTime.ElapsedGameTime.TotalSeconds;
+                    if (elapsedTimeTitle >= 5.0f)
                     {
                         // Milliseconds runs 0 to 999, and divided by 500 gives 0 to about 2.
                         // Clamping and truncating leave 0 for the first 500 ms of each second and

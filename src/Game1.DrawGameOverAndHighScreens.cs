@@ -146,10 +146,10 @@ namespace AirPlay
             }
             spriteBatch.End();
             // elapsedOver only grows here and gates the prompt at 10 s and the game-over art at 8
-            // s; elapsedTimee gates the result sound at 3 s and restarts from zero when that sound
-            // plays.
+            // s; elapsedTimeResult gates the result sound at 3 s and restarts from zero when that
+            // sound plays.
             elapsedOver += (float)gameTime.ElapsedGameTime.TotalSeconds;
-            elapsedTimee += (float)gameTime.ElapsedGameTime.TotalSeconds;
+            elapsedTimeResult += (float)gameTime.ElapsedGameTime.TotalSeconds;
            
             bScale = gameTime.TotalGameTime.Milliseconds / 200f;
       // The int cast turns this into a 0/1 blink: Milliseconds 150 gives 0.75, cast to 0, so the
@@ -185,13 +185,13 @@ namespace AirPlay
                
                 // sfx limits each result sound to one play, since every branch clears it after
                 // playing; it has to be set true again before another result sound can play.
-                if (elapsedTimee >= 3f)
+                if (elapsedTimeResult >= 3f)
                 {
                     if (sfx)
                     {
                         laff.Play(0.5f, 0, 0, false);
                         sfx = false;
-                        elapsedTimee = 0f;
+                        elapsedTimeResult = 0f;
                     }
                 }
                 if (elapsedOver >= 8f)
@@ -221,15 +221,15 @@ namespace AirPlay
                 spriteBatch.Draw(lost, new Rectangle(300, 270, p001.Width, p001.Height), new Color(255, 255, 255));
                 spriteBatch.End();
                 // Here the game-over art sits inside the 3 s check. After the sound resets
-                // elapsedTimee, later frames draw the art only once that timer is back at 3 s and
-                // elapsedOver has reached 8 s.
-                if (elapsedTimee >= 3f)
+                // elapsedTimeResult, later frames draw the art only once that timer is back at 3 s
+                // and elapsedOver has reached 8 s.
+                if (elapsedTimeResult >= 3f)
                 {
                     if (sfx)
                     {
                         laff.Play(0.5f, 0, 0, false);
                         sfx = false;
-                        elapsedTimee = 0f;
+                        elapsedTimeResult = 0f;
                     }
                     if (elapsedOver >= 8f)
                     {
@@ -260,13 +260,13 @@ namespace AirPlay
                                  new Vector2(820, 450), Color.Black);
                     spriteBatch.Draw(lost, new Rectangle(300, 270, p001.Width, p001.Height), new Color(255, 255, 255));
                     spriteBatch.End();
-                    if (elapsedTimee >= 3f)
+                    if (elapsedTimeResult >= 3f)
                     {
                         if (sfx)
                         {
                             cheer.Play(0.5f, 0, 0, false);
                             sfx = false;
-                            elapsedTimee = 0f;
+                            elapsedTimeResult = 0f;
                         }
                         if (elapsedOver >= 8f)
                         {
@@ -285,13 +285,13 @@ namespace AirPlay
             // the right portrait; this branch never draws the game-over art.
             if ((playerScore > computerScore) && (lives >= 1) && (lives1 >= 1))
             {
-                if (elapsedTimee >= 3f)
+                if (elapsedTimeResult >= 3f)
                 {
                     if (sfx)
                     {
                         cheer.Play(0.5f, 0, 0, false);
                         sfx = false;
-                        elapsedTimee = 0f;
+                        elapsedTimeResult = 0f;
                     }
                 }
                 spriteBatch.Begin();
@@ -324,14 +324,14 @@ namespace AirPlay
                     spriteBatch.Draw(lost, new Rectangle(300, 270, p004.Width, p004.Height), new Color(255, 255, 255));
 
                     spriteBatch.End();
-                    if (elapsedTimee >= 3f)
+                    if (elapsedTimeResult >= 3f)
                     {
                        
                             if (sfx)
                             {
                                 laff.Play(0.5f, 0, 0, false);
                                 sfx = false;
-                                elapsedTimee = 0f;
+                                elapsedTimeResult = 0f;
                             }
                         if (elapsedOver >= 8f)
                         {

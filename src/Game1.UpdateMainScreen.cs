@@ -106,7 +106,7 @@ namespace AirPlay
                         camtime -= camtime;
                         sfx = true;
                         Opac = 255;
-                        elapsedTimee = 0;
+                        elapsedTimeResult = 0;
                         levelUp = true;
                         LevelOpacity = 255;
                         elapsedLevelScene = 0;
@@ -767,10 +767,10 @@ namespace AirPlay
 
                     if (theGamepad.Buttons.Y == ButtonState.Pressed)
                     {
-                        elapsedTimej += (float)gameTime.ElapsedGameTime.TotalSeconds;
-                        if (elapsedTimej >= 0f)
+                        elapsedTimeJet += (float)gameTime.ElapsedGameTime.TotalSeconds;
+                        if (elapsedTimeJet >= 0f)
                         {
-                            elapsedTimej--;
+                            elapsedTimeJet--;
                             jet.Play(0.2f, 0, 0);
 
                         }
@@ -780,10 +780,10 @@ namespace AirPlay
                     }
                     if (theGamepad.Buttons.B == ButtonState.Pressed)
                     {
-                        elapsedTimej += (float)gameTime.ElapsedGameTime.TotalSeconds;
-                        if (elapsedTimej >= 0f)
+                        elapsedTimeJet += (float)gameTime.ElapsedGameTime.TotalSeconds;
+                        if (elapsedTimeJet >= 0f)
                         {
-                            elapsedTimej--;
+                            elapsedTimeJet--;
                             jet.Play(0.2f, 0, 0);
 
                         }
@@ -796,10 +796,10 @@ namespace AirPlay
                     {
                         if (theGamepad1.Buttons.B == ButtonState.Pressed)
                         {
-                            elapsedTimej += (float)gameTime.ElapsedGameTime.TotalSeconds;
-                            if (elapsedTimej >= 0f)
+                            elapsedTimeJet += (float)gameTime.ElapsedGameTime.TotalSeconds;
+                            if (elapsedTimeJet >= 0f)
                             {
-                                elapsedTimej--;
+                                elapsedTimeJet--;
                                 jet.Play(0.2f, 0, 0);
 
                             }
@@ -812,10 +812,10 @@ namespace AirPlay
                     {
                         if (theGamepad1.Buttons.Y == ButtonState.Pressed)
                         {
-                            elapsedTimej += (float)gameTime.ElapsedGameTime.TotalSeconds;
-                            if (elapsedTimej >= 0f)
+                            elapsedTimeJet += (float)gameTime.ElapsedGameTime.TotalSeconds;
+                            if (elapsedTimeJet >= 0f)
                             {
-                                elapsedTimej--;
+                                elapsedTimeJet--;
                                 jet.Play(0.2f, 0, 0);
 
                             }
@@ -824,10 +824,10 @@ namespace AirPlay
                         }
                         if (theGamepad1.Buttons.B == ButtonState.Pressed)
                         {
-                            elapsedTimej += (float)gameTime.ElapsedGameTime.TotalSeconds;
-                            if (elapsedTimej >= 0f)
+                            elapsedTimeJet += (float)gameTime.ElapsedGameTime.TotalSeconds;
+                            if (elapsedTimeJet >= 0f)
                             {
-                                elapsedTimej--;
+                                elapsedTimeJet--;
                                 jet.Play(0.2f, 0, 0);
 
                             }

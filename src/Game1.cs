@@ -487,9 +487,9 @@ namespace AirPlay
         float puckElapsed;
         float elapsedselect;
         float elapsedTime = 0;
-        float elapsedTimej = 0;
+        float elapsedTimeJet = 0;
         float elapsedTimeHit = 0;
-        float elapsedTimes = 0;
+        float elapsedTimeTitle = 0;
         #endregion
         #region LOGOU
         float elapsedTimeScore = 0.0f;
@@ -539,7 +539,7 @@ namespace AirPlay
         #endregion
         Vector3 oldPuckPosition = new Vector3();
         #region additional variables used in update for swaying 
-        float elapsedTimee = 0;
+        float elapsedTimeResult = 0;
         float elapsedOver = 0;
         float elapsedTallyPlay = 0;
         #endregion
